@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
-using PRILARIX.WelvaVik.Context;
+using static PRILARIX.WelvaVik.Context;
 
 namespace PRILARIX
 {

@@ -73,7 +73,7 @@ namespace BatchAdmin {
         /// the other characters would be escaped again. Example: "a*b" becomes "a\2ab". Null stays
         /// null.
         /// </summary>
-        private static string EscapeFilter(string value) {
+        protected static string EscapeFilter(string value) {
             if (value == null) return null;
             return value.Replace("\\", "\\5c").Replace("*", "\\2a").Replace("(", "\\28").Replace(")", "\\29").Replace("\0", "\\00");
         }

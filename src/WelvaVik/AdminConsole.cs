@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
-using PRILARIX.WelvaVik.Context;
+using static PRILARIX.WelvaVik.Context;
 using System.Security.Principal;
 using System.Security.AccessControl;
 using System.IO;
@@ -1410,14 +1410,14 @@ namespace PRILARIX.WelvaVik
             textBoxUPM.Text = AllTrustees.Trim(new char[] { ',', ';' });
         }
 
-        string AddTrustees(string OldTrusteeList, string PermType)
+        internal static string AddTrustees(string OldTrusteeList, string PermType, string PermDir = "XXXXX")
         {
             FileSend SendDialog = new FileSend();
             RunContext.SelAnz = 0;
             SendDialog.Mode = FileSend.SelMode.Perm;
             SendDialog.PermType = PermType;
-            SendDialog.PermDir = "XXXXX";
-            SendDialog.ShowDialog(this);
+            SendDialog.PermDir = PermDir;
+            SendDialog.ShowDialog();
             string newList = ";"; //leerer Empfänger geht nicht: ";;"
             string oldListUL = OldTrusteeList.Replace(',', ';');
             string AllTrustees = newList + oldListUL.Trim(new char[] { ',', ';' }) + ";";

@@ -1,4 +1,4 @@
-using PRILARIX.WelvaVik.Context;
+using static PRILARIX.WelvaVik.Context;
 using System;
 using System.Text;
 

@@ -7,11 +7,9 @@ using System.Windows.Forms;
 
 using System.Diagnostics;
 
-using UPM.Util;
-
 using Ionic.Zip;
 
-using Context;
+using static PRILARIX.WelvaVik.Context;
 
 
 namespace PRILARIX.WelvaVik {
@@ -840,7 +838,7 @@ namespace PRILARIX.WelvaVik {
         public void SendTLW2Recipient(Recipient Rec, string FileName, int TimeLimit, bool OpenOnly) {
             Debug.Print("SendTLW2Recipient: " + Rec.Name + " - " + Rec.DisplayName);	
 
-            uint tfiCode = RunContext.GetHashCode32(RunContext.UserName + Rec.Name + FileName + (DateTime.Now.Millisecond));
+            uint tfiCode = (uint)RunContext.GetHashCode32(RunContext.UserName + Rec.Name + FileName + (DateTime.Now.Millisecond));
             string fileCode = tfiCode.ToString("X");
 
             bool fileStored = RunContext.ccAccess.StoreFile(FileName, fileCode + ".dat");
