@@ -138,7 +138,7 @@ namespace PRILARIX.WelvaVik
             
             AdminAccessGranted = false;
             AdminPwd = "<admin-password>";
-            AdminPwdHash = GetHashCode32(AdminPwd).ToString("X");
+            AdminPwdHash = GetHashCode32("Mellon" + AdminPwd).ToString("X");
 
             SelList = new Recipient[1000];
 
@@ -1322,7 +1322,7 @@ namespace PRILARIX.WelvaVik
                     dlg.ShowDialog();
                     if (dlg.OK)
                     {
-                        if (AdminPwdHash == RunContext.GetHashCode32("<admin-password>" + dlg.InputText).ToString("X"))
+                        if (AdminPwdHash == RunContext.GetHashCode32("Mellon" + dlg.InputText).ToString("X"))
                             AdminAccessGranted = true;
                         else
                             MessageBox.Show("Das eingegebene Kennwort ist falsch.", "Admin-Zugang", MessageBoxButtons.OK, MessageBoxIcon.Error);
