@@ -152,7 +152,7 @@ namespace PRILARIX.WelvaVik
             tmp.AppendLine("Active=" + (this.Active ? "1" : "0"));
             tmp.AppendLine("Owner=" + this.Owner);
             tmp.AppendLine("LastModifiedSettingsUser=" + this.LastModifiedSettingsUser);
-            tmp.AppendLine("LastModifedContentUser=" + this.LastModifiedContentUser);
+            tmp.AppendLine("LastModifiedContentUser=" + this.LastModifiedContentUser);
             tmp.AppendLine("DeletedBy=" + this.DeletedBy);
             tmp.AppendLine("Created=" + this.Created.ToString());
             tmp.AppendLine("ModifiedSettings=" + this.ModifiedSettings.ToString());
