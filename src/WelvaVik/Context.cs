@@ -793,9 +793,10 @@ namespace PRILARIX.WelvaVik
                 if (LogRec[recPtr] == null) LogRec[recPtr] = new TransferFileInfo();
 
                 string[] Zeile = LogInfo[i].Split(new string[] { "|" }, StringSplitOptions.None);
+                LastKey = Zeile[0];
                 if (Zeile.Length != 12) continue;
 
-                LogRec[recPtr].FileCode = LastKey = Zeile[0];
+                LogRec[recPtr].FileCode = LastKey;
                 LogRec[recPtr].ErrCode += Zeile[2];
                 switch (Zeile[4].ToUpper())
                 {

@@ -6,17 +6,17 @@ set -eu
 here=$(cd "$(dirname "$0")" && pwd)
 port=${1:-10389}
 run=${LDAP_RUN:-/tmp/welvavik-ldap}
-slapd=$(command -v slapd || echo /usr/sbin/slapd)
 
 if [ -f "$run/slapd.pid" ]; then
-	kill "$(cat "$run/slapd.pid")" 2>/dev/null || true
-	for _ in $(seq 50); do kill -0 "$(cat "$run/slapd.pid")" 2>/dev/null || break; sleep 0.1; done
+	pid=$(cat "$run/slapd.pid")
+	kill "$pid" 2>/dev/null || true
+	for _ in $(seq 50); do kill -0 "$pid" 2>/dev/null || break; sleep 0.1; done
 fi
 rm -rf "$run"
 mkdir -p "$run/db"
 sed -e "s|@HERE@|$here|g" -e "s|@RUN@|$run|g" "$here/slapd.conf" > "$run/slapd.conf"
 /usr/sbin/slapadd -f "$run/slapd.conf" -l "$here/directory.ldif" -q
-"$slapd" -f "$run/slapd.conf" -h "ldap://127.0.0.1:$port/"
+/usr/sbin/slapd -f "$run/slapd.conf" -h "ldap://127.0.0.1:$port/"
 for _ in $(seq 50); do
 	ldapsearch -x -LLL -H "ldap://127.0.0.1:$port" -b "dc=welvavik,dc=test" -s base dn >/dev/null 2>&1 && { echo "slapd läuft auf 127.0.0.1:$port"; exit 0; }
 	sleep 0.1
