@@ -69,7 +69,7 @@ namespace PRILARIX
     {
       StringBuilder sb = new StringBuilder();
       for (int i = 0; i < ProgSetList.Count; i++)
-        if (!UserSpecificOnly || ProgSetList[i].UserSpecific)
+        if (ProgSetList[i].UserSpecific == UserSpecificOnly)
           sb.AppendLine(ProgSetList[i].Name + "=" + ProgSetList[i].CurrentVal);
       return sb.ToString();
     }
