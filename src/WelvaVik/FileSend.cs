@@ -287,19 +287,22 @@ namespace PRILARIX.WelvaVik {
         }
 
         private void tsbU2Fav_Click(object sender, EventArgs e) {
+            AddSelectedToFavList(dataGridViewU, Context.RunContext.UsrList);
+        }
+
+        private void AddSelectedToFavList(DataGridView dgv, Recipient[] list) {
             int cneu = 0;
-            DataGridView dgv = dataGridViewU;
 
             if (dgv.SelectedRows.Count == 0) return;
 
             for (int j = 0; j < dgv.SelectedRows.Count; j++) {
                 // Tag holds the 1-based list index written in FillDisplayPanel. Only values above
                 // 0 are used.
-                int i = Context.RunContext.String2Int(dgv.SelectedRows[j].Tag.ToString()); // index in UsrList
+                int i = Context.RunContext.String2Int(dgv.SelectedRows[j].Tag.ToString()); // index in UsrList or GrpList
                 if (i > 0) {
-                    int pos = Context.RunContext.FindInFavList(Context.RunContext.UsrList[i].Name); // Suche nach dem Login-Namen in FavList
+                    int pos = Context.RunContext.FindInFavList(list[i].Name); // Suche nach dem Login-Namen in FavList
                     if (pos == 0) { // bisher nicht in Favoritenliste -> jetzt aufnehmen.
-                        if (Context.RunContext.AddToFavList(Context.RunContext.UsrList[i])) {
+                        if (Context.RunContext.AddToFavList(list[i])) {
                             dgv.SelectedRows[j].DefaultCellStyle.ForeColor = Context.RunContext.FavColor;
                             cneu++;
                         }
@@ -316,7 +319,7 @@ namespace PRILARIX.WelvaVik {
         }
 
         private void tsbG2Fav_Click(object sender, EventArgs e) {
-
+            AddSelectedToFavList(dataGridViewG, Context.RunContext.GrpList);
         }
 
         private void tsbRDel_Click(object sender, EventArgs e) {
