@@ -297,7 +297,7 @@ namespace PRILARIX.WelvaVik
             // Ancestors are set visible so the tree path down to an allowed folder can be shown.
             // This method only ever sets them to true; it never clears them.
             this.ShowToUser = AllowRead || AllowModify || AllowDelete;
-            int id = this.Parent;
+            int id = this.ShowToUser ? this.Parent : 0;
             while (id != 0)
             {
                 RunContext.BulletinBoardWindow.bbDirList[id].ShowToUser = true;
