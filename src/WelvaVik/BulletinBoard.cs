@@ -397,6 +397,7 @@ namespace PRILARIX.WelvaVik
                                 bbFileList[FileNr].Deleted = true;
                                 bbFileList[FileNr].DeletedBy = Context.RunContext.UserName;
                                 bbFileList[FileNr].DeleteDate = DateTime.Now;
+                                Context.RunContext.ccAccess.StoreBBFile(bbFileList[FileNr]);
                             }
                             else MessageBox.Show("Sie haben nicht die Berechtigung, Dateien aus dem Ordner '" + bbDirList[bbFileList[FileNr].Ordner].Name + "' zu entfernen.", "Dateien löschen", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                         }
