@@ -91,6 +91,27 @@ namespace WelvaVik.Tests
         }
 
         [Fact]
+        public void MigrationMovesTheFilesIntoTheContainersOfTheCurrentModeAndBack()
+        {
+            string dir = Store.Start("ANNA", false);
+            string code = SendToBernd("umziehen", 0, false);
+
+            Store.Start("BERND", true, dir);
+            Assert.Equal(1, new Migration().Migrate());
+            Assert.True(Store.InContainer(code));
+            Assert.Contains("FileCode=" + code, RunContext.ccAccess.GetData(code + ".info"));
+            RunContext.SplitContainerMode = false;
+            Assert.False(Store.InContainer(code));
+
+            Store.Start("BERND", false, dir);
+            Assert.Equal(1, new Migration().Migrate());
+            Assert.Empty(Directory.GetFiles(RunContext.StoreDirCC));
+            string saved = Path.Combine(dir, "gespeichert.txt");
+            RunContext.ccAccess.GetFile(saved, code + ".dat");
+            Assert.Equal("umziehen", File.ReadAllText(saved));
+        }
+
+        [Fact]
         public void SentLogFoldsTheLinesOfOneFileCodeAndSkipsLinesOfAnotherLength()
         {
             Store.Start("ANNA");
