@@ -341,11 +341,10 @@ namespace PRILARIX.WelvaVik {
 
             if (res == DialogResult.Yes) {
                 cdel = 0;
-                // Each selected row is removed by the index stored in its Tag, taken from the grid
-                // as it was before any removal.
-                for (int j = 0; j < dgv.SelectedRows.Count; j++) {
-                    irow = Context.RunContext.String2Int(dgv.SelectedRows[j].Tag.ToString()); // index in RecList
-                    if (Context.RunContext.RemoveFromRecentList(irow)) cdel++;
+                // Each selected row is removed by the index stored in its Tag, from the highest index
+                // down, so that a removal does not shift the entries still to be removed.
+                foreach (int index in SelectedIndicesDescending(dgv)) { // index in RecList
+                    if (Context.RunContext.RemoveFromRecentList(index)) cdel++;
                 }
 
                 if (cdel > 0) FillDisplayPanel(PANEL_REC, true);
@@ -373,9 +372,8 @@ namespace PRILARIX.WelvaVik {
 
             if (res == DialogResult.Yes) {
                 cdel = 0;
-                for (int j = 0; j < dgv.SelectedRows.Count; j++) {
-                    irow = Context.RunContext.String2Int(dgv.SelectedRows[j].Tag.ToString()); // index in FavList
-                    if (Context.RunContext.RemoveFromFavList(irow)) cdel++;
+                foreach (int index in SelectedIndicesDescending(dgv)) { // index in FavList
+                    if (Context.RunContext.RemoveFromFavList(index)) cdel++;
                 }
 
                 if (cdel > 0) FillDisplayPanel(PANEL_FAV, true);
@@ -383,6 +381,15 @@ namespace PRILARIX.WelvaVik {
 
                 Context.RunContext.WriteFavList();
             }
+        }
+
+        // list indices (Tags) of the selected rows, highest first
+        private static int[] SelectedIndicesDescending(DataGridView dgv) {
+            int[] indices = new int[dgv.SelectedRows.Count];
+            for (int j = 0; j < indices.Length; j++) indices[j] = Context.RunContext.String2Int(dgv.SelectedRows[j].Tag.ToString());
+            Array.Sort(indices);
+            Array.Reverse(indices);
+            return indices;
         }
 
         private void tsbSel_Click(object sender, EventArgs e) {
@@ -496,9 +503,8 @@ namespace PRILARIX.WelvaVik {
 
             if (res == DialogResult.Yes) {
                 cdel = 0;
-                for (int j = 0; j < dgv.SelectedRows.Count; j++) {
-                    irow = Context.RunContext.String2Int(dgv.SelectedRows[j].Tag.ToString()); // index in SelList
-                    if (Context.RunContext.RemoveFromSelList(irow)) cdel++;
+                foreach (int index in SelectedIndicesDescending(dgv)) { // index in SelList
+                    if (Context.RunContext.RemoveFromSelList(index)) cdel++;
                 }
 
                 if (cdel > 0) {
