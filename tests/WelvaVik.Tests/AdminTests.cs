@@ -59,8 +59,8 @@ namespace WelvaVik.Tests
 
             Store.Start("ANNA", dir: dir);
             Store.Answer<InputForm>(dlg => { Store.Control<TextBox>(dlg, "textBoxInput").Text = defaultPwd; Store.Control<Button>(dlg, "buttonOK").PerformClick(); });
-            Store.Answer<Form>(msg => msg.Close(), msg => msg.Text == "Admin-Zugang");
-            RunContext.CheckAdminAccess(false);
+            using (Store.ConfirmMessages())
+                RunContext.CheckAdminAccess(false);
             Assert.False(RunContext.AdminAccessGranted);
         }
 

@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Windows.Forms;
 using PRILARIX.WelvaVik;
 using Xunit;
 using static PRILARIX.WelvaVik.Context;
@@ -70,6 +71,48 @@ namespace WelvaVik.Tests
             System.IO.File.WriteAllLines(RunContext.FavFilename, Enumerable.Range(0, 1200).Select(i => "U" + i + "|Name"));
             RunContext.ReadFavList();
             Assert.Equal(1000, RunContext.FavAnz);
+        }
+
+        [Fact]
+        public void SendDialogAddsGroupFavouritesRemovesRecentEntriesAndClearsTheSelection()
+        {
+            Store.Start("ANNA");
+            foreach (string name in new[] { "ANNA", "DIRK", "CARLA", "BERND" })
+                RunContext.AddToRecentList(RunContext.FindRecipient(name));
+            int selectedBeforeClear = 0;
+            Store.Answer<FileSend>(dlg =>
+            {
+                Store.Item(dlg, "tsbRecent").PerformClick();
+                DataGridView recent = Store.Control<DataGridView>(dlg, "dataGridViewR");
+                recent.ClearSelection();
+                recent.Rows[2].Selected = true;                 // DIRK, dann BERND
+                recent.Rows[0].Selected = true;
+                Store.Item(dlg, "tsbRDel").PerformClick();
+
+                Store.Item(dlg, "tsbGrp").PerformClick();
+                DataGridView groups = Store.Control<DataGridView>(dlg, "dataGridViewG");
+                groups.ClearSelection();
+                groups.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["GNAME"].Value == "VERTRIEB").Selected = true;
+                Store.Item(dlg, "tsbG2Fav").PerformClick();
+
+                dlg.ToggleSelect(RunContext.FindRecipient("CARLA"));
+                dlg.ToggleSelect(RunContext.FindRecipient("VERTRIEB"));
+                selectedBeforeClear = RunContext.SelAnz;
+                Store.Item(dlg, "tsbSClear").PerformClick();
+                Store.Control<Button>(dlg, "buttonOK").PerformClick();
+            });
+            FileSend send = new FileSend();
+            send.Mode = FileSend.SelMode.Send;
+            send.FileName = Store.TempFile("x.txt", "");
+            using (Store.ConfirmMessages())
+                send.ShowDialog();
+
+            Assert.Equal(new[] { "CARLA", "ANNA" }, RunContext.RecentList.Skip(1).Take(RunContext.RecentAnz).Select(r => r.Name));
+            Assert.Equal(2, selectedBeforeClear);
+            Assert.Equal(0, RunContext.SelAnz);
+            RunContext.ReadFavList();
+            Assert.Equal(1, RunContext.FavAnz);
+            Assert.Equal(Recipient.RType.Group, RunContext.FavList[1].Type);
         }
     }
 }

@@ -51,13 +51,13 @@ namespace WelvaVik.Tests
         }
 
         /// <summary> Beantwortet den nächsten Dialog vom Typ T mit answer, sobald er modal angezeigt wird </summary>
-        public static void Answer<T>(Action<T> answer, Func<T, bool> which = null) where T : Form
+        public static void Answer<T>(Action<T> answer) where T : Form
         {
             Timer timer = new Timer();
             timer.Interval = 100;
             timer.Tick += (s, e) =>
             {
-                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && (which == null || which(f)));
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
                 if (form == null) return;
                 timer.Dispose();
                 answer(form);
@@ -65,9 +65,33 @@ namespace WelvaVik.Tests
             timer.Start();
         }
 
+        /// <summary> Bestätigt jede Meldung (MessageBox) mit ihrer ersten Schaltfläche (Ja bzw. OK), bis der Timer beendet wird </summary>
+        public static Timer ConfirmMessages()
+        {
+            Timer timer = new Timer();
+            timer.Interval = 100;
+            timer.Tick += (s, e) =>
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "MessageBoxForm");
+                if (box != null) box.Controls.OfType<Button>().First().PerformClick();
+            };
+            timer.Start();
+            return timer;
+        }
+
         public static T Control<T>(Form form, string name) where T : Control
         {
             return (T)form.Controls.Find(name, true)[0];
+        }
+
+        public static ToolStripItem Item(Form form, string name)
+        {
+            return AllControls(form).OfType<ToolStrip>().SelectMany(ts => ts.Items.Cast<ToolStripItem>()).First(i => i.Name == name);
+        }
+
+        static System.Collections.Generic.IEnumerable<Control> AllControls(Control parent)
+        {
+            return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(AllControls(c)));
         }
     }
 }
