@@ -1,7 +1,9 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
+using Ionic.Zip;
 using PRILARIX.WelvaVik;
 using Xunit;
 using static PRILARIX.WelvaVik.Context;
@@ -109,6 +111,43 @@ namespace WelvaVik.Tests
             string saved = Path.Combine(dir, "gespeichert.txt");
             RunContext.ccAccess.GetFile(saved, code + ".dat");
             Assert.Equal("umziehen", File.ReadAllText(saved));
+        }
+
+        [Fact]
+        public void DroppedFilesAreZippedUnderTheNameAskedForAndSent()
+        {
+            string dir = Store.Start("ANNA");
+            string[] files = { Store.TempFile("a.txt", "A"), Store.TempFile("b.txt", "B") };
+            string proposed = null;
+            bool okWhileEmpty = true;
+            Store.Answer<InputForm>(dlg =>
+            {
+                TextBox input = Store.Control<TextBox>(dlg, "textBoxInput");
+                proposed = input.Text;
+                input.Text = "";
+                okWhileEmpty = Store.Control<Button>(dlg, "buttonOK").Enabled;
+                input.Text = "Paket.zip";
+                Store.Control<Button>(dlg, "buttonOK").PerformClick();
+            });
+            Store.Answer<FileSend>(dlg =>
+            {
+                dlg.ToggleSelect(RunContext.FindRecipient("BERND"));
+                Store.Control<Button>(dlg, "buttonOK").PerformClick();
+            });
+            FileIn fileIn = new FileIn();
+            using (Store.ConfirmMessages())
+                typeof(Control).GetMethod("OnDragDrop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(fileIn,
+                    new object[] { new DragEventArgs(new DataObject(DataFormats.FileDrop, files), 0, 0, 0, DragDropEffects.Move, DragDropEffects.Move) });
+
+            Assert.Equal("a.zip", proposed);
+            Assert.False(okWhileEmpty);
+            TransferFileInfo tfi = RunContext.GetTransferFileInfo(Directory.GetFiles(Store.UserDir("BERND"), "*.info").Single());
+            Assert.Equal("Paket.zip", tfi.FileName);
+            string saved = Path.Combine(dir, "Paket.zip");
+            RunContext.ccAccess.GetFile(saved, tfi.FileCode + ".dat");
+            using (ZipFile zip = ZipFile.Read(saved))
+                Assert.Equal(new[] { "a.txt", "b.txt" }, zip.EntryFileNames.OrderBy(n => n));
+            fileIn.Dispose();
         }
 
         [Fact]
