@@ -245,6 +245,7 @@ namespace PRILARIX.WelvaVik
             if (ssDlg.OK)
             {
                 bbDirList[++bbDirAnz] = ssDlg.bbDir;
+                bbDirList[bbDirAnz].CalcUserPermissions();
                 DisplayTree(bbDirAnz);
                 Context.RunContext.ccAccess.StoreBBDir(bbDirList[bbDirAnz]);
             }
