@@ -49,7 +49,7 @@ namespace PRILARIX.WelvaVik
             if (RunContext.ccAccess.EnsureExclusiveAccessTLW(false, false))
             {
                 LockSecured = true;
-                Close();
+                BeginInvoke(new MethodInvoker(Close));  // als Nachricht, damit die modale Schleife sofort endet
             }
             else if (lines.Length == 3)
                 labelLock.Text = "Der Crypto-Container ist seit " + lines[0] + " durch " + RunContext.GetUserDisplayString(lines[1]) +
