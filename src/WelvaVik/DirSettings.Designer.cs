@@ -253,6 +253,7 @@ namespace PRILARIX.WelvaVik
             // buttonOK
             // 
             this.buttonOK.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this.buttonOK.Enabled = false;
             this.buttonOK.Image = global::PRILARIX.WelvaVik.Properties.Resources.ok2;
             this.buttonOK.Location = new System.Drawing.Point(330, 392);
             this.buttonOK.Name = "buttonOK";

@@ -29,6 +29,8 @@ namespace WelvaVik.Tests
             Store.Start("ANNA", dir: dir);
             Assert.Equal(5, RunContext.RecLimit);
             Assert.False(RunContext.ShowWinAtStartup);
+            Assert.True(Program.Start(new[] { "/USER:ANNA", "/STARTWIN" }));
+            Assert.True(RunContext.ShowWinAtStartup);
         }
 
         [Fact]
