@@ -25,14 +25,20 @@ namespace PRILARIX.WelvaVik
             textBoxDescription.Text = bbDir.Description;
             textBoxToolTip.Text = bbDir.ToolTip;
             checkBoxActive.Checked = bbDir.Active;
-            checkBoxInheritPerms.Checked = bbDir.InheritPerms;
-            textBoxPermRead.Text = bbDir.PermRead;
-            textBoxPermModify.Text = bbDir.PermModify;
-            textBoxPermDelete.Text = bbDir.PermDelete;
             checkBoxOwnerPrivilege.Checked = bbDir.OwnerPrivilege;
-            checkBoxInheritFTypes.Checked = bbDir.InheritFTypes;
-            textBoxWhitelist.Text = bbDir.Whitelist;
-            textBoxBlacklist.Text = bbDir.Blacklist;
+            ShowPermsAndFTypes(bbDir);
+        }
+
+        // Rechte und Dateitypen eines Ordners in den Dialog übernehmen
+        private void ShowPermsAndFTypes(BulletinBoardDir dir)
+        {
+            checkBoxInheritPerms.Checked = dir.InheritPerms;
+            textBoxPermRead.Text = dir.PermRead;
+            textBoxPermModify.Text = dir.PermModify;
+            textBoxPermDelete.Text = dir.PermDelete;
+            checkBoxInheritFTypes.Checked = dir.InheritFTypes;
+            textBoxWhitelist.Text = dir.Whitelist;
+            textBoxBlacklist.Text = dir.Blacklist;
         }
 
         private void textBoxName_TextChanged(object sender, EventArgs e)
@@ -62,17 +68,7 @@ namespace PRILARIX.WelvaVik
             dlg.DisplayTitle = "Rechte und Dateitypen übernehmen von...";
             dlg.ShowPermCols = dlg.ShowFTypeCols = true;
             dlg.ShowDialog();
-            if (dlg.SelDirNr > 0)
-            {
-                BulletinBoardDir src = RunContext.BulletinBoardWindow.bbDirList[dlg.SelDirNr];
-                checkBoxInheritPerms.Checked = src.InheritPerms;
-                textBoxPermRead.Text = src.PermRead;
-                textBoxPermModify.Text = src.PermModify;
-                textBoxPermDelete.Text = src.PermDelete;
-                checkBoxInheritFTypes.Checked = src.InheritFTypes;
-                textBoxWhitelist.Text = src.Whitelist;
-                textBoxBlacklist.Text = src.Blacklist;
-            }
+            if (dlg.SelDirNr > 0) ShowPermsAndFTypes(RunContext.BulletinBoardWindow.bbDirList[dlg.SelDirNr]);
         }
 
         private void buttonOK_Click(object sender, EventArgs e)
