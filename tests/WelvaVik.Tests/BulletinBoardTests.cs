@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using PRILARIX.WelvaVik;
 using Xunit;
 using static PRILARIX.WelvaVik.Context;
@@ -139,6 +140,40 @@ namespace WelvaVik.Tests
             Assert.Equal("ANNA", bb.bbFileList[1].DeletedBy);
             File.Delete(target);
             Assert.True(RunContext.ccAccess.GetBBFile(target, file.ID + ".dat"));
+        }
+
+        [Fact]
+        public void AnAdminAddsAFolderWithRightsCopiedFromAnotherAndOthersSeeItAfterARestart()
+        {
+            string dir = Store.Start("ANNA");
+            Dir("Vorlage", DEF.BBROOTGUID, "Vertrieb", false, "pdf;txt");
+            RunContext.AdminAccessGranted = true;
+            RunContext.ShowBulletinBoard();
+            BulletinBoard bb = RunContext.BulletinBoardWindow;
+            Store.Answer<DirSelect>(sel =>
+            {
+                Store.Control<DataGridView>(sel, "dataGridView1").Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["CDIR"].Value == "Vorlage").Selected = true;
+                Store.Control<Button>(sel, "buttonOK").PerformClick();
+            });
+            Store.Answer<DirSettings>(dlg =>
+            {
+                Store.Control<TextBox>(dlg, "textBoxName").Text = "Protokolle";
+                Store.Control<Button>(dlg, "buttonCopy").PerformClick();
+                Store.Control<TextBox>(dlg, "textBoxPermModify").Text = "ANNA";
+                Store.Control<Button>(dlg, "buttonOK").PerformClick();
+            });
+            Store.Item(bb, "tsbDirAdd").PerformClick();
+
+            Assert.True(Find(bb, "Protokolle").AllowModify);
+            Assert.Equal("ANNA", Find(bb, "Protokolle").Owner);
+            bb.Close();
+
+            Store.Start("BERND", dir: dir);
+            BulletinBoardDir protokolle = Find(Board(), "Protokolle");
+            Assert.Equal("Vertrieb", protokolle.PermRead);
+            Assert.Equal("pdf;txt", protokolle.Whitelist);
+            Assert.True(protokolle.AllowRead && !protokolle.AllowModify);
+            Assert.False(protokolle.CheckFType(".exe"));
         }
     }
 }
