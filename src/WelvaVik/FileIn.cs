@@ -883,6 +883,7 @@ namespace PRILARIX.WelvaVik {
         public void CheckFiles() {
             string[] TLWfiles  = Directory.GetFiles(RunContext.UsrDirName, "*.info", System.IO.SearchOption.TopDirectoryOnly);
 
+            dataGridViewTFI.ClearSelection();
             RunContext.tfiAnz  = TLWfiles.Length;
             RunContext.tfiList = new TransferFileInfo[TLWfiles.Length];
 

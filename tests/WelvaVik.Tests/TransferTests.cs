@@ -73,6 +73,26 @@ namespace WelvaVik.Tests
         }
 
         [Fact]
+        public void CheckFilesRelistsWhatIsLeftWhileSeveralRowsAreSelected()
+        {
+            string dir = Store.Start("ANNA");
+            SendToBernd("eins", 0, false);
+            string gone = SendToBernd("zwei", 0, false);
+
+            Store.Start("BERND", false, dir);
+            RunContext.MainWindow = new FileIn();
+            RunContext.MainWindow.CheckFiles();
+            DataGridView grid = Store.Control<DataGridView>(RunContext.MainWindow, "dataGridViewTFI");
+            grid.SelectAll();
+            File.Delete(Path.Combine(Store.UserDir("BERND"), gone + ".info"));
+            RunContext.MainWindow.CheckFiles();
+
+            Assert.Equal(1, grid.Rows.Count);
+            Assert.Equal(1, RunContext.tfiAnz);
+            RunContext.MainWindow.Dispose();
+        }
+
+        [Fact]
         public void AFileSentToAGroupReachesEachMember()
         {
             Store.Start("ANNA");
