@@ -280,7 +280,7 @@ namespace PRILARIX.WelvaVik
             if (SelDirNr > 0 && bbDirList[SelDirNr].SystemID == 0)
             {
                 int cDT = bbDirList[SelDirNr].GetFileCount(bbFileList, bbFileAnz);
-                DialogResult yn = MessageBox.Show("Ordner '" + bbDirList[SelDirNr] + "' mit " + cDT + " Dateien löschen?", "Ordner löschen", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
+                DialogResult yn = MessageBox.Show("Ordner '" + bbDirList[SelDirNr].Name + "' mit " + cDT + " Dateien löschen?", "Ordner löschen", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
                 if (yn == DialogResult.Yes) DelBBDir(SelDirNr);
             }
         }
