@@ -498,7 +498,6 @@ namespace PRILARIX.WelvaVik {
 
             if (dgv.SelectedRows.Count == 0) return;
 
-            int irow = Context.RunContext.String2Int(dgv.SelectedRows[0].Tag.ToString()); // index in SelList
             DialogResult res = DialogResult.Yes;
 
             if (res == DialogResult.Yes) {
