@@ -1068,8 +1068,18 @@ namespace PRILARIX.WelvaVik {
             else if (dataGridView1.SelectedRows.Count > 1) 
             {
                 int[] tfiList = new int[dataGridView1.SelectedRows.Count];
-                for (int i=0; i < dataGridView1.SelectedRows.Count; i++)
+                for (int i=0; i < dataGridView1.SelectedRows.Count; i++) {
                     tfiList[i] = RunContext.String2Int(dataGridView1.SelectedRows[i].Tag.ToString());
+
+                    if (RunContext.tfiList[tfiList[i]].OpenOnly) {
+                        DialogResult dResult = MessageBox.Show("Die Datei '" + RunContext.tfiList[tfiList[i]].FileName + "' ist nur zum Öffnen, nicht aber zum Speichern eingestellt worden. Möchten Sie die Dateien öffnen?", "Kein direktes Speichern",
+                            MessageBoxButtons.YesNoCancel, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
+                        if (dResult == DialogResult.Yes)
+                            tsbOpen_Click(sender, e);
+
+                        return;
+                    }
+                }
 
                 FolderBrowserDialog fbDlg = new FolderBrowserDialog();
 

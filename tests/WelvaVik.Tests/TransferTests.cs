@@ -93,6 +93,40 @@ namespace WelvaVik.Tests
         }
 
         [Fact]
+        public void SavingSeveralSelectedFilesIsRefusedWhenOneIsOpenOnly()
+        {
+            string dir = Store.Start("ANNA");
+            SendToBernd("nur öffnen", 0, true);
+            SendToBernd("frei", 0, false);
+
+            Store.Start("BERND", false, dir);
+            RunContext.MainWindow = new FileIn();
+            RunContext.MainWindow.CheckFiles();
+            DataGridView grid = Store.Control<DataGridView>(RunContext.MainWindow, "dataGridViewTFI");
+            grid.ClearSelection();
+            foreach (DataGridViewRow row in grid.Rows.Cast<DataGridViewRow>().OrderBy(r => !RunContext.tfiList[(int)r.Tag].OpenOnly))
+                row.Selected = true;                            // zuletzt gewählt = SelectedRows[0], speicherbar
+            Assert.False(RunContext.tfiList[(int)grid.SelectedRows[0].Tag].OpenOnly);
+            string shown = null;
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                Form dlg = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f != RunContext.MainWindow);
+                if (dlg == null) return;
+                shown = shown ?? dlg.GetType().Name;
+                if (dlg.GetType().Name == "MessageBoxForm") dlg.Controls.OfType<Button>().Last().PerformClick();
+                else dlg.Close();
+            };
+            timer.Start();
+            typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { EventArgs.Empty });
+            timer.Dispose();
+
+            Assert.Equal("MessageBoxForm", shown);
+            Assert.Equal(2, Directory.GetFiles(Store.UserDir("BERND"), "*.info").Length);
+            RunContext.MainWindow.Dispose();
+        }
+
+        [Fact]
         public void AFileSentToAGroupReachesEachMember()
         {
             Store.Start("ANNA");
