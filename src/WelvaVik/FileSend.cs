@@ -78,6 +78,7 @@ namespace PRILARIX.WelvaVik {
 
                     checkBoxOpenOnly.Visible = checkBoxTimeLimit.Visible = textBoxTimeLimit.Visible = false;
                     tsbRecent.Visible = false;
+                    UpdateSelected();   // count of the kept selection, enables OK through tsbSel_TextChanged
                     break;
             }
 

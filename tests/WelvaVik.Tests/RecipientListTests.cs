@@ -74,6 +74,26 @@ namespace WelvaVik.Tests
         }
 
         [Fact]
+        public void PermDialogKeepsASelectionHeldBeforeAndAllowsOK()
+        {
+            Store.Start("ANNA");
+            RunContext.AddToSelList(RunContext.FindRecipient("BERND"));
+            bool okEnabled = false;
+            Store.Answer<FileSend>(dlg =>
+            {
+                okEnabled = Store.Control<Button>(dlg, "buttonOK").Enabled;
+                Store.Control<Button>(dlg, okEnabled ? "buttonOK" : "buttonAbbruch").PerformClick();
+            });
+            FileSend perm = new FileSend();
+            perm.Mode = FileSend.SelMode.Perm;
+            perm.PermType = "Lesen";
+            perm.ShowDialog();
+
+            Assert.True(okEnabled);
+            Assert.Equal("BERND", RunContext.SelList[RunContext.SelAnz].Name);
+        }
+
+        [Fact]
         public void SendDialogAddsGroupFavouritesRemovesRecentEntriesAndClearsTheSelection()
         {
             Store.Start("ANNA");
