@@ -51,14 +51,20 @@ namespace PRILARIX.WelvaVik
 			// informational, so a leftover lock from the same user on the same computer counts as
 			// owned again.
 			string Text = DateTime.Now + Environment.NewLine + Context.RunContext.UserName + Environment.NewLine + Context.RunContext.ComputerName;
-			// The file is created only if it is missing. A lock held by someone else is never
+			// The file is created only if it is missing, in one step (CreateNew), so of two users
+			// asking at the same moment only one creates it. A lock held by someone else is never
 			// overwritten here. A failed write is reported, and the method goes on to the
 			// ownership check below.
 			if (!System.IO.File.Exists(FullName))
 			{
 				try
 				{
-					System.IO.File.WriteAllText(FullName, Text, Encoding.Default);
+					using (System.IO.StreamWriter sw = new System.IO.StreamWriter(new System.IO.FileStream(FullName, System.IO.FileMode.CreateNew), Encoding.Default))
+						sw.Write(Text);
+				}
+				catch (System.IO.IOException) when (System.IO.File.Exists(FullName))
+				{
+					// another user created it first; the check below finds his lock
 				}
 				catch (Exception ex)
 				{
