@@ -853,9 +853,8 @@ namespace PRILARIX.WelvaVik
 				{
 					string workDir = System.IO.Path.GetTempPath();
 					string tName = System.IO.Path.Combine(workDir, e.FileName.Replace('/', '\\'));
-					// No earlier copy is deleted before extraction here, unlike the directory
-					// reader.
-					e.ExtractWithPassword(workDir, Context.RunContext.ZipPwd);
+					// An earlier copy, e.g. left by an interrupted run, is overwritten.
+					e.ExtractWithPassword(workDir, ExtractExistingFileAction.OverwriteSilently, Context.RunContext.ZipPwd);
 
 					if (System.IO.File.Exists(tName))
 					{

@@ -66,6 +66,9 @@ namespace WelvaVik.Tests
             BulletinBoardFile file = new BulletinBoardFile(Store.TempFile("Plan.txt", "Inhalt"));
             file.OrdnerID = b.ID;
             Assert.True(RunContext.ccAccess.StoreBBFile(file));
+            string leftOver = Path.Combine(Path.GetTempPath(), "BBFI", file.ID + ".info");      // von einem abgebrochenen Lauf
+            Directory.CreateDirectory(Path.GetDirectoryName(leftOver));
+            File.WriteAllText(leftOver, "alt");
 
             BulletinBoard bb = Board();
 
