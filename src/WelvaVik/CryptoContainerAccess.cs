@@ -170,7 +170,7 @@ namespace PRILARIX.WelvaVik
 				string cName = System.IO.Path.Combine(Context.RunContext.StoreDir, ContainerCommon);
 				// DotNetZip opens an existing archive with this constructor, or starts a new one
 				// if the file is missing. Save then rewrites the whole archive.
-				ZipFile zip = new ZipFile(cName);
+				using (ZipFile zip = new ZipFile(cName))
 				{
 					Context.RunContext.PerformanceLogEntry("StoreFile: CryptoContainer geöffnet");
 
@@ -192,7 +192,6 @@ namespace PRILARIX.WelvaVik
 
 					zip.Save(cName);
 				}
-				zip.Dispose();
 
 				Context.RunContext.PerformanceLogEntry("StoreFile: Speicherung abgeschlossen");
 
@@ -232,7 +231,7 @@ namespace PRILARIX.WelvaVik
 				Context.RunContext.PerformanceLogEntry("StoreData: Temporäre Datei erstellt");
 
 				string cName = System.IO.Path.Combine(Context.RunContext.StoreDir, ContainerCommon);
-				ZipFile zip = new ZipFile(cName);
+				using (ZipFile zip = new ZipFile(cName))
 				{
 					Context.RunContext.PerformanceLogEntry("StoreData: CryptoContainer geöffnet");
 
@@ -246,7 +245,6 @@ namespace PRILARIX.WelvaVik
 
 					zip.Save(cName);
 				}
-				zip.Dispose();
 
 				Context.RunContext.PerformanceLogEntry("StoreData: Speicherung abgeschlossen");
 
@@ -284,7 +282,7 @@ namespace PRILARIX.WelvaVik
 				// example, both "X.dat" and "X.info" go into the container "X", which is why
 				// RemoveFileSplit can delete one file's data and info together.
 				string cName = System.IO.Path.Combine(Context.RunContext.StoreDirCC, System.IO.Path.GetFileNameWithoutExtension(aName));
-				ZipFile zip = new ZipFile(cName);
+				using (ZipFile zip = new ZipFile(cName))
 				{
 					Context.RunContext.PerformanceLogEntry("StoreFile: CryptoContainer geöffnet");
 
@@ -302,7 +300,6 @@ namespace PRILARIX.WelvaVik
 
 					zip.Save(cName);
 				}
-				zip.Dispose();
 
 				Context.RunContext.PerformanceLogEntry("StoreFile: Speicherung abgeschlossen");
 
@@ -338,7 +335,7 @@ namespace PRILARIX.WelvaVik
 				Context.RunContext.PerformanceLogEntry("StoreData: Temporäre Datei erstellt");
 
 				string cName = System.IO.Path.Combine(Context.RunContext.StoreDirCC, System.IO.Path.GetFileNameWithoutExtension(aName));
-				ZipFile zip = new ZipFile(cName);
+				using (ZipFile zip = new ZipFile(cName))
 				{
 					Context.RunContext.PerformanceLogEntry("StoreData: CryptoContainer geöffnet");
 
@@ -352,7 +349,6 @@ namespace PRILARIX.WelvaVik
 
 					zip.Save(cName);
 				}
-				zip.Dispose();
 
 				Context.RunContext.PerformanceLogEntry("StoreData: Speicherung abgeschlossen");
 
@@ -399,7 +395,7 @@ namespace PRILARIX.WelvaVik
 			string cName = System.IO.Path.Combine(Context.RunContext.StoreDir, ContainerCommon);
 			// Read requires the container to exist. Otherwise the exception reaches the caller,
 			// because this method has no catch.
-			ZipFile zip = Ionic.Zip.ZipFile.Read(cName);
+			using (ZipFile zip = Ionic.Zip.ZipFile.Read(cName))
 			{
 				Context.RunContext.PerformanceLogEntry("GetFile: CryptoContainer geöffnet");
 
@@ -432,8 +428,6 @@ namespace PRILARIX.WelvaVik
 				}
 			}
 
-			zip.Dispose();
-
 			Context.RunContext.PerformanceLogEntry("GetFile: Operation abgeschlossen");
 		}
 		// Extrahieren von Daten aus dem Crypto-Container
@@ -443,7 +437,7 @@ namespace PRILARIX.WelvaVik
 			// tell a missing entry from empty data.
 			string sData = "";
 			string cName = System.IO.Path.Combine(Context.RunContext.StoreDir, ContainerCommon);
-			ZipFile zip = Ionic.Zip.ZipFile.Read(cName);
+			using (ZipFile zip = Ionic.Zip.ZipFile.Read(cName))
 			{
 				foreach (ZipEntry e in zip.Entries)
 				{
@@ -465,7 +459,6 @@ namespace PRILARIX.WelvaVik
 					}
 				}
 			}
-			zip.Dispose();
 			return sData;
 		}
 
@@ -475,7 +468,7 @@ namespace PRILARIX.WelvaVik
 			Context.RunContext.PerformanceLogEntry("GetFile: " + fName);
 
 			string cName = System.IO.Path.Combine(Context.RunContext.StoreDirCC, System.IO.Path.GetFileNameWithoutExtension(aName));
-			ZipFile zip = Ionic.Zip.ZipFile.Read(cName);
+			using (ZipFile zip = Ionic.Zip.ZipFile.Read(cName))
 			{
 				Context.RunContext.PerformanceLogEntry("GetFile: CryptoContainer geöffnet");
 
@@ -501,7 +494,6 @@ namespace PRILARIX.WelvaVik
 					}
 				}
 			}
-			zip.Dispose();
 
 			Context.RunContext.PerformanceLogEntry("GetFile: Operation abgeschlossen");
 		}
@@ -568,7 +560,7 @@ namespace PRILARIX.WelvaVik
 				Context.RunContext.PerformanceLogEntry("RemoveFile");
 
 				string cName = System.IO.Path.Combine(Context.RunContext.StoreDir, ContainerCommon);
-				ZipFile zip = new ZipFile(cName);
+				using (ZipFile zip = new ZipFile(cName))
 				{
 					Context.RunContext.PerformanceLogEntry("RemoveFile: CryptoContainer geöffnet");
 
@@ -581,7 +573,6 @@ namespace PRILARIX.WelvaVik
 
 					zip.Save(cName);
 				}
-				zip.Dispose();
 
 				Context.RunContext.PerformanceLogEntry("RemoveFile: Operation abgeschlossen");
 				return true;
@@ -601,7 +592,7 @@ namespace PRILARIX.WelvaVik
 				Context.RunContext.PerformanceLogEntry("RemoveFile");
 
 				string cName = System.IO.Path.Combine(Context.RunContext.StoreDir, ContainerCommon);
-				ZipFile zip = new ZipFile(cName);
+				using (ZipFile zip = new ZipFile(cName))
 				{
 					Context.RunContext.PerformanceLogEntry("RemoveFile: CryptoContainer geöffnet");
 
@@ -612,7 +603,6 @@ namespace PRILARIX.WelvaVik
 
 					zip.Save(cName);
 				}
-				zip.Dispose();
 
 				Context.RunContext.PerformanceLogEntry("RemoveFile: Operation abgeschlossen");
 				return true;
@@ -680,7 +670,7 @@ namespace PRILARIX.WelvaVik
 				System.IO.File.WriteAllText(tName, sData, Encoding.Default);
 
 				string cName = System.IO.Path.Combine(Context.RunContext.StoreDir, ContainerBB);
-				ZipFile zip = new ZipFile(cName);
+				using (ZipFile zip = new ZipFile(cName))
 				{
 					// No archive comment is set for the bulletin-board container. Only encryption
 					// and password are set.
@@ -691,13 +681,14 @@ namespace PRILARIX.WelvaVik
 
 					zip.Save(cName);
 				}
-				zip.Dispose();
 
 				System.IO.File.Delete(tName);
 				return true;
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
+				MessageBox.Show("Fehler beim Speichern des Ordners '" + bbDir.Name + "':\n" + ex.Message, "Ordner speichern", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				System.IO.File.Delete(tName);
 				return false;
 			}
 		}
@@ -711,6 +702,7 @@ namespace PRILARIX.WelvaVik
 				return false;
 
 			string tInfo = System.IO.Path.Combine(Environment.ExpandEnvironmentVariables("%TEMP%"), bbFile.ID.ToString() + ".info");
+			ZipFile zip = null;
 			try
 			{
 				string sData = bbFile.GetSaveData();
@@ -718,7 +710,7 @@ namespace PRILARIX.WelvaVik
 				System.IO.File.WriteAllText(tInfo, sData, Encoding.Default);
 
 				string cName = System.IO.Path.Combine(Context.RunContext.StoreDir, ContainerBB);
-				ZipFile zip = new ZipFile(cName);
+				zip = new ZipFile(cName);
 				zip.Encryption = EncryptionAlgorithm.WinZipAes256;
 				zip.Password = Context.RunContext.ZipPwd;
 
@@ -745,6 +737,8 @@ namespace PRILARIX.WelvaVik
 			}
 			catch (Exception ex)
 			{
+				if (zip != null)
+					zip.Dispose();
 				MessageBox.Show("Fehler beim Speichern der Datei '" + bbFile.Name + "':\n" + ex.Message, "Datei speichern", MessageBoxButtons.OK, MessageBoxIcon.Error);
 				return false;
 			}
@@ -754,7 +748,7 @@ namespace PRILARIX.WelvaVik
 		public bool GetBBFile(string fName, string aName)
 		{
 			string cName = System.IO.Path.Combine(Context.RunContext.StoreDir, ContainerBB);
-			ZipFile zip = Ionic.Zip.ZipFile.Read(cName);
+			using (ZipFile zip = Ionic.Zip.ZipFile.Read(cName))
 			{
 				foreach (ZipEntry e in zip.Entries)
 				{
@@ -782,7 +776,6 @@ namespace PRILARIX.WelvaVik
 					}
 				}
 			}
-			zip.Dispose();
 
 			// Success is judged by whether fName exists afterwards. An fName left over from an
 			// earlier call also counts.

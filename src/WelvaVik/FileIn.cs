@@ -1142,7 +1142,7 @@ namespace PRILARIX.WelvaVik {
                 int idx = RunContext.String2Int(dataGridView1.SelectedRows[j].Tag.ToString());
 
                 string fileExt = Path.GetExtension(RunContext.tfiList[idx].FileName);
-                string fileOut = Path.Combine(Path.GetTempPath(), Path.GetFileNameWithoutExtension(Path.GetTempFileName()) + fileExt);
+                string fileOut = Path.Combine(Path.GetTempPath(), Path.GetFileNameWithoutExtension(Path.GetRandomFileName()) + fileExt);
 
                 RunContext.ccAccess.GetFile(fileOut, RunContext.tfiList[idx].FileCode + ".dat");
 
