@@ -481,6 +481,8 @@ namespace PRILARIX.WelvaVik
         public void MoveBBDir(int SourceDirNr, int TargetDirNr)
         {
             if (SourceDirNr == TargetDirNr) return;
+            for (int id = bbDirList[TargetDirNr].Parent; id != 0; id = bbDirList[id].Parent)
+                if (id == SourceDirNr) return; // Ziel liegt im eigenen Unterordner
             if (bbDirList[TargetDirNr].SystemID == 2)
             {
                 // Wurzeldirectory = trash --> Move Dir to Trash
@@ -519,7 +521,7 @@ namespace PRILARIX.WelvaVik
                         // voller Ordnerpfad nächster Ordner/letzter Ordner/Papierkorb
                         string path = "";
                         Guid nextParent = bbFileList[i].OrdnerID;
-                        int j;
+                        int j, steps = 0;
                         do
                         {
                             j = 0;
@@ -533,7 +535,7 @@ namespace PRILARIX.WelvaVik
                                 if (bbDirList[j].ID == bbDirList[j].ParentID) j = 0; // endless loop
                             }
                         }
-                        while (j != 0);
+                        while (j != 0 && ++steps <= bbDirAnz); // no more steps than folders: ends on a parent cycle
                         dgv.Rows[dgv.Rows.Count - 1].Cells["CDIR"].Value = path;
 
                         dgv.Rows[dgv.Rows.Count - 1].Cells["CNAME"].Value = bbFileList[i].Name;
@@ -554,7 +556,7 @@ namespace PRILARIX.WelvaVik
                         // voller Ordnerpfad nächster Ordner/letzter Ordner/Papierkorb
                         string path = "";
                         Guid nextParent = bbDirList[i].ParentID;
-                        int j;
+                        int j, steps = 0;
                         do
                         {
                             j = 0;
@@ -567,7 +569,7 @@ namespace PRILARIX.WelvaVik
                                 nextParent = bbDirList[j].ParentID;
                             }
                         }
-                        while (j != 0);
+                        while (j != 0 && ++steps <= bbDirAnz); // no more steps than folders: ends on a parent cycle
                         dgv.Rows[dgv.Rows.Count - 1].Cells["CDIR"].Value = path;
 
                         dgv.Rows[dgv.Rows.Count - 1].Cells["CNAME"].Value = bbDirList[i].Name;

@@ -124,6 +124,30 @@ namespace WelvaVik.Tests
         }
 
         [Fact]
+        public void AFolderMovesUnderAnotherButNotIntoItsOwnSubfolderAndTheTrashListsOneUnderAParentCycle()
+        {
+            Store.Start("ANNA");
+            BulletinBoardDir a = Dir("A", DEF.BBROOTGUID, "*");
+            Dir("B", a.ID, null);
+            Dir("C", DEF.BBROOTGUID, "*");
+            BulletinBoardDir x = Dir("X", DEF.BBROOTGUID, "");
+            x.ParentID = Dir("Y", x.ID, "").ID;                                        // X und Y sind einander übergeordnet
+            x.Deleted = true;
+            RunContext.ccAccess.StoreBBDir(x);
+            RunContext.AdminAccessGranted = true;
+            BulletinBoard bb = Board();
+            int nA = Array.IndexOf(bb.bbDirList, Find(bb, "A")), nB = Array.IndexOf(bb.bbDirList, Find(bb, "B")), nC = Array.IndexOf(bb.bbDirList, Find(bb, "C"));
+
+            bb.MoveBBDir(nA, nB);
+            bb.MoveBBDir(nB, nC);
+
+            Assert.Equal(1, Find(bb, "A").Parent);
+            Assert.Equal(nC, Find(bb, "B").Parent);
+            Assert.True(System.Threading.Tasks.Task.Run(() => bb.DisplayList(2)).Wait(10000), "Papierkorb hängt");
+            Assert.Equal("X", Store.Control<DataGridView>(bb, "dataGridViewBB").Rows.Cast<DataGridViewRow>().Single().Cells["CNAME"].Value);
+        }
+
+        [Fact]
         public void AStoredFileIsReturnedAndADeletedOneStaysMarkedInTheContainer()
         {
             Store.Start("ANNA");
