@@ -664,25 +664,30 @@ namespace PRILARIX.WelvaVik
                         if (dr != DialogResult.Yes) return;
                     }
                     bbFileList[FileNr].SetLock();
-                    string FileName = bbFileList[FileNr].ID.ToString() + ".dat";
-                    string TempPath = Path.Combine(Path.GetTempPath(), Path.GetFileName(bbFileList[FileNr].Name));
-                    if (Context.RunContext.ccAccess.GetBBFile(TempPath, FileName))
+                    try
                     {
-                        Process pp = new Process();
-                        pp.StartInfo.FileName = TempPath;
-                        pp.Start();
-                        pp.WaitForExit();
+                        string FileName = bbFileList[FileNr].ID.ToString() + ".dat";
+                        string TempPath = Path.Combine(Path.GetTempPath(), Path.GetFileName(bbFileList[FileNr].Name));
+                        if (Context.RunContext.ccAccess.GetBBFile(TempPath, FileName))
+                        {
+                            Process pp = new Process();
+                            pp.StartInfo.FileName = TempPath;
+                            if (pp.Start()) pp.WaitForExit(); // false: handed to a program already running
+                        }
+                        DialogResult ynDlg = MessageBox.Show("Möchten Sie die geänderte Datei '" + bbFileList[FileNr].Name + "' übernehmen?", "Datei bearbeiten", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
+                        if (ynDlg == DialogResult.Yes)
+                        {
+                            bbFileList[FileNr].LastModifiedUser = Context.RunContext.UserName;
+                            bbFileList[FileNr].Modified = DateTime.Now;
+                            bbFileList[FileNr].SourcePath = TempPath;
+                            Context.RunContext.ccAccess.StoreBBFile(bbFileList[FileNr]);         
+                            Context.RunContext.BBLogEntry(false, bbDirList[bbFileList[FileNr].Ordner].Name, bbFileList[FileNr].Name, "EDITFILE", "Datei editiert"); 
+                        }
                     }
-                    DialogResult ynDlg = MessageBox.Show("Möchten Sie die geänderte Datei '" + bbFileList[FileNr].Name + "' übernehmen?", "Datei bearbeiten", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
-                    if (ynDlg == DialogResult.Yes)
+                    finally
                     {
-                        bbFileList[FileNr].LastModifiedUser = Context.RunContext.UserName;
-                        bbFileList[FileNr].Modified = DateTime.Now;
-                        bbFileList[FileNr].SourcePath = TempPath;
-                        Context.RunContext.ccAccess.StoreBBFile(bbFileList[FileNr]);         
-                        Context.RunContext.BBLogEntry(false, bbDirList[bbFileList[FileNr].Ordner].Name, bbFileList[FileNr].Name, "EDITFILE", "Datei editiert"); 
+                        bbFileList[FileNr].ReleaseLock();
                     }
-                    bbFileList[FileNr].ReleaseLock();
                 }
             }
         }

@@ -148,6 +148,24 @@ namespace WelvaVik.Tests
         }
 
         [Fact]
+        public void EditingADocumentReleasesItsLockAlsoWhenTheEditorFails()
+        {
+            Store.Start("ANNA");
+            Dir("Aushang", DEF.BBROOTGUID, "*");
+            BulletinBoard bb = Board();
+            BulletinBoardFile file = new BulletinBoardFile(Store.TempFile("Plan.txt", "Inhalt"));
+            file.OrdnerID = Find(bb, "Aushang").ID;
+            RunContext.ccAccess.StoreBBFile(file);
+            bb = Board();
+            bb.DisplayList(bb.bbFileList[1].Ordner);
+            Store.Control<DataGridView>(bb, "dataGridViewBB").Rows[0].Selected = true;
+
+            // Mono kann das Dokument nicht im zugeordneten Programm öffnen (README): Process.Start wirft
+            Assert.ThrowsAny<Exception>(() => typeof(BulletinBoard).GetMethod("tsbDocEdit_Click", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(bb, new object[] { null, EventArgs.Empty }));
+            Assert.Equal("", bb.bbFileList[1].QueryLock());
+        }
+
+        [Fact]
         public void AStoredFileIsReturnedAndADeletedOneStaysMarkedInTheContainer()
         {
             Store.Start("ANNA");
