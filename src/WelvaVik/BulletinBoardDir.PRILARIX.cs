@@ -365,7 +365,7 @@ namespace PRILARIX.WelvaVik
             if (this.InheritFTypes)
             {
                 if (this.Parent == 0)
-                    return "*";
+                    return "";
                 else
                     return RunContext.BulletinBoardWindow.bbDirList[this.Parent].GetBlacklist();
             }

@@ -121,6 +121,9 @@ namespace WelvaVik.Tests
             Assert.False(Find(bb, "Ohne exe").CheckFType(".bat"));
             Assert.True(Find(bb, "Ohne exe").CheckFType(".doc"));
             Assert.False(Find(bb, "Beides").CheckFType(".exe"));
+            BulletinBoardDir top = new BulletinBoardDir("Oben", 0);                    // erbt bis ganz oben: alles erlaubt
+            Assert.True(top.CheckFType(".exe"));
+            Assert.Equal("", top.GetBlacklist());
         }
 
         [Fact]
