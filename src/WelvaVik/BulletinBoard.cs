@@ -457,7 +457,7 @@ namespace PRILARIX.WelvaVik
             Point pt = treeViewBB.PointToClient(Cursor.Position);
 
             if (pt.Y + 20 > treeViewBB.Height) SendMessage(this.treeViewBB.Handle, 0x115,1, 0);
-            else if (pt.Y < treeViewBB.Top + 20) SendMessage(this.treeViewBB.Handle, 0x115,0, 0);
+            else if (pt.Y < 20) SendMessage(this.treeViewBB.Handle, 0x115,0, 0);
 
             TreeNode curNode = treeViewBB.GetNodeAt(pt);
 

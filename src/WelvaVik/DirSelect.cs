@@ -63,7 +63,10 @@ namespace PRILARIX.WelvaVik
                 ind = l - 1;
                 grid.Rows[ind].Tag = "DIR#" + l ;
                 grid.Rows[ind].Cells["CDIR"].Value = Context.RunContext.BulletinBoardWindow.bbDirList[l].Name;
-                grid.Rows[ind].Cells["CPATH"].Value = Context.RunContext.BulletinBoardWindow.bbDirList[l].Name;
+                string path = "";
+                for (int p = l; p != 0; p = Context.RunContext.BulletinBoardWindow.bbDirList[p].Parent)
+                    path = @"\" + Context.RunContext.BulletinBoardWindow.bbDirList[p].Name + path;
+                grid.Rows[ind].Cells["CPATH"].Value = path;
                 grid.Rows[ind].Cells["CTEXT"].Value = Context.RunContext.BulletinBoardWindow.bbDirList[l].Description;
                 grid.Rows[ind].Cells["CPERMI"].Value = Context.RunContext.BulletinBoardWindow.bbDirList[l].InheritPerms;
                 grid.Rows[ind].Cells["CPERMREAD"].Value = Context.RunContext.BulletinBoardWindow.bbDirList[l].PermRead;
