@@ -42,19 +42,21 @@ namespace BatchAdmin {
         public void GetUserList() {
             string adPath = "LDAP://" + ldapDomain;
             try {
-                DirectoryEntry entry = new DirectoryEntry(adPath);
-                DirectorySearcher ds = new DirectorySearcher(entry);
-                // A page size above zero makes the search page through results instead of stopping
-                // at the server's size limit.
-                ds.PageSize = 1000;
-                // Computer objects also carry objectClass=user, so they are excluded explicitly.
-                ds.Filter = "(&(objectClass=user)(!(objectClass=computer)))";
-                ds.PropertiesToLoad.Add("name");
-                ds.PropertiesToLoad.Add("distinguishedName");
-                ds.PropertiesToLoad.Add("displayName");
-                SearchResultCollection users = ds.FindAll();
+                using (DirectoryEntry entry = new DirectoryEntry(adPath))
+                using (DirectorySearcher ds = new DirectorySearcher(entry)) {
+                    // A page size above zero makes the search page through results instead of stopping
+                    // at the server's size limit.
+                    ds.PageSize = 1000;
+                    // Computer objects also carry objectClass=user, so they are excluded explicitly.
+                    ds.Filter = "(&(objectClass=user)(!(objectClass=computer)))";
+                    ds.PropertiesToLoad.Add("name");
+                    ds.PropertiesToLoad.Add("distinguishedName");
+                    ds.PropertiesToLoad.Add("displayName");
+                    using (SearchResultCollection users = ds.FindAll()) {
 
-                if (users != null) {
+                        if (users != null) {
+                        }
+                    }
                 }
             }
             catch {
@@ -88,27 +90,26 @@ namespace BatchAdmin {
             string adPath = "LDAP://" + ldapDomain;
             string filterName = EscapeFilter(objectName);
             try {
-                DirectoryEntry entry = new DirectoryEntry(adPath);
-                DirectorySearcher ds = new DirectorySearcher(entry);
-                switch (objectCls) {
-                    case objectClass.user:
-                        // Users are matched by cn, logon name or display name, so one input can
-                        // hit different accounts; FindOne keeps only the first.
-                        ds.Filter = "(&(objectClass=user)(|(cn=" + filterName + ")(sAMAccountName=" + filterName + ")(displayName=" + filterName + ")))";
-                        break;
-                    case objectClass.group:
-                        ds.Filter = "(&(objectClass=group)(|(cn=" + filterName + ")(dn=" + filterName + ")))";
-                        break;
-                    case objectClass.computer:
-                        ds.Filter = "(&(objectClass=computer)(|(cn=" + filterName + ")(dn=" + filterName + ")))";
-                        break;
+                using (DirectoryEntry entry = new DirectoryEntry(adPath))
+                using (DirectorySearcher ds = new DirectorySearcher(entry)) {
+                    switch (objectCls) {
+                        case objectClass.user:
+                            // Users are matched by cn, logon name or display name, so one input can
+                            // hit different accounts; FindOne keeps only the first.
+                            ds.Filter = "(&(objectClass=user)(|(cn=" + filterName + ")(sAMAccountName=" + filterName + ")(displayName=" + filterName + ")))";
+                            break;
+                        case objectClass.group:
+                            ds.Filter = "(&(objectClass=group)(|(cn=" + filterName + ")(dn=" + filterName + ")))";
+                            break;
+                        case objectClass.computer:
+                            ds.Filter = "(&(objectClass=computer)(|(cn=" + filterName + ")(dn=" + filterName + ")))";
+                            break;
+                    }
+                    SearchResult result = ds.FindOne();
+                    if (result == null) return null;
+                    DirectoryEntry resentry = result.GetDirectoryEntry();
+                    objDN = resentry.Properties["distinguishedName"].Value.ToString();
                 }
-                SearchResult result = ds.FindOne();
-                if (result == null) return null;
-                DirectoryEntry resentry = result.GetDirectoryEntry();
-                objDN = resentry.Properties["distinguishedName"].Value.ToString();
-                entry.Close(); entry.Dispose();
-                ds.Dispose();
             }
             catch {
             }
@@ -125,33 +126,32 @@ namespace BatchAdmin {
             string adPath = "LDAP://" + ldapDomain;
             string filterName = EscapeFilter(objectName);
             try {
-                DirectoryEntry entry = new DirectoryEntry(adPath);
-                DirectorySearcher ds = new DirectorySearcher(entry);
-                ds.Filter = "(&(objectClass=user)(|(cn=" + filterName + ")(sAMAccountName=" + filterName + ")))";
-                SearchResult result = ds.FindOne();
-                if (result == null) {
-                    ds.Filter = "(&(objectClass=group)(|(cn=" + filterName + ")(dn=" + filterName + ")))";
-                    result = ds.FindOne();
+                using (DirectoryEntry entry = new DirectoryEntry(adPath))
+                using (DirectorySearcher ds = new DirectorySearcher(entry)) {
+                    ds.Filter = "(&(objectClass=user)(|(cn=" + filterName + ")(sAMAccountName=" + filterName + ")))";
+                    SearchResult result = ds.FindOne();
+                    if (result == null) {
+                        ds.Filter = "(&(objectClass=group)(|(cn=" + filterName + ")(dn=" + filterName + ")))";
+                        result = ds.FindOne();
+                    }
+                    if (result == null) {
+                        ds.Filter = "(&(objectClass=computer)(|(cn=" + filterName + ")(dn=" + filterName + ")))";
+                        result = ds.FindOne();
+                    }
+                    if (result == null) {
+                        ds.Filter = "(&(objectClass=computer)(displayName=" + filterName + "))";
+                        result = ds.FindOne();
+                    }
+                    if (result == null) {
+                        ds.Filter = "(&(objectClass=group)(displayName=" + filterName + "))";
+                        result = ds.FindOne();
+                    }
+                    // Null means no match in any class. An empty string means a search or property
+                    // read threw and the exception was swallowed.
+                    if (result == null) return null;
+                    DirectoryEntry resentry = result.GetDirectoryEntry();
+                    objDN = resentry.Properties["distinguishedName"].Value.ToString();
                 }
-                if (result == null) {
-                    ds.Filter = "(&(objectClass=computer)(|(cn=" + filterName + ")(dn=" + filterName + ")))";
-                    result = ds.FindOne();
-                }
-                if (result == null) {
-                    ds.Filter = "(&(objectClass=computer)(displayName=" + filterName + "))";
-                    result = ds.FindOne();
-                }
-                if (result == null) {
-                    ds.Filter = "(&(objectClass=group)(displayName=" + filterName + "))";
-                    result = ds.FindOne();
-                }
-                // Null means no match in any class. An empty string means a search or property
-                // read threw and the exception was swallowed.
-                if (result == null) return null;
-                DirectoryEntry resentry = result.GetDirectoryEntry();
-                objDN = resentry.Properties["distinguishedName"].Value.ToString();
-                entry.Close(); entry.Dispose();
-                ds.Dispose();
             }
             catch {
             }
@@ -169,12 +169,12 @@ namespace BatchAdmin {
             // group in between, CommitChanges throws and the catch reports it.
             if (!DirectoryEntry.Exists("LDAP://CN=" + name + "," + ouPath)) {
                 try {
-                    DirectoryEntry entry = new DirectoryEntry("LDAP://" + ouPath);
-
-                    DirectoryEntry group = entry.Children.Add("CN=" + name, "group");
-                    group.Properties["sAmAccountName"].Value = name;
-                    group.CommitChanges();
-                    return "";
+                    using (DirectoryEntry entry = new DirectoryEntry("LDAP://" + ouPath))
+                    using (DirectoryEntry group = entry.Children.Add("CN=" + name, "group")) {
+                        group.Properties["sAmAccountName"].Value = name;
+                        group.CommitChanges();
+                        return "";
+                    }
                 }
                 catch (Exception ex) {
                     return "Fehler beim Anlegen der Gruppe '" + name + "': " + ex.Message;
@@ -193,10 +193,11 @@ namespace BatchAdmin {
 
 
             try {
-                DirectoryEntry entry = new DirectoryEntry("LDAP://" + ldapDomain + "/" + GrpDN);
-                entry.Properties["member"].Add(UsrDN);
-                entry.CommitChanges();
-                entry.Close();
+                using (DirectoryEntry entry = new DirectoryEntry("LDAP://" + ldapDomain + "/" + GrpDN)) {
+                    entry.Properties["member"].Add(UsrDN);
+                    entry.CommitChanges();
+                    entry.Close();
+                }
             }
             catch (System.DirectoryServices.DirectoryServicesCOMException E) {
                 return E.Message;
@@ -207,10 +208,11 @@ namespace BatchAdmin {
 
 
             try {
-                DirectoryEntry entry = new DirectoryEntry("LDAP://" + ldapDomain + "/" + GrpDN);
-                entry.Properties["member"].Remove(UsrDN);
-                entry.CommitChanges();
-                entry.Close();
+                using (DirectoryEntry entry = new DirectoryEntry("LDAP://" + ldapDomain + "/" + GrpDN)) {
+                    entry.Properties["member"].Remove(UsrDN);
+                    entry.CommitChanges();
+                    entry.Close();
+                }
             }
             catch (System.DirectoryServices.DirectoryServicesCOMException E) {
                 return E.Message;
@@ -223,11 +225,12 @@ namespace BatchAdmin {
         /// empty array. Exceptions are not caught here.
         /// </summary>
         public string[] GetGrpMems(string GrpDN) {
-            DirectoryEntry entry = new DirectoryEntry("LDAP://" + ldapDomain + "/" + GrpDN);
-            PropertyValueCollection members = entry.Properties["member"];
-            string[] res = new string[members.Count];
-            for(int i = 0; i < members.Count; i++) res[i]= members[i].ToString(); 
-            return res;
+            using (DirectoryEntry entry = new DirectoryEntry("LDAP://" + ldapDomain + "/" + GrpDN)) {
+                PropertyValueCollection members = entry.Properties["member"];
+                string[] res = new string[members.Count];
+                for(int i = 0; i < members.Count; i++) res[i]= members[i].ToString(); 
+                return res;
+            }
         }
     }
 }
