@@ -151,6 +151,33 @@ namespace WelvaVik.Tests
         }
 
         [Fact]
+        public void ADocumentDraggedIntoTheTrashStaysDeletedAfterReopening()
+        {
+            Store.Start("ANNA");
+            BulletinBoardDir aushang = Dir("Aushang", DEF.BBROOTGUID, "*");
+            aushang.PermDelete = "ANNA";
+            RunContext.ccAccess.StoreBBDir(aushang);
+            BulletinBoardFile file = new BulletinBoardFile(Store.TempFile("Plan.txt", "Inhalt"));
+            file.OrdnerID = aushang.ID;
+            RunContext.ccAccess.StoreBBFile(file);
+            BulletinBoard bb = Board();
+            bb.Show();
+            bb.DisplayList(bb.bbFileList[1].Ordner);
+            DataGridView list = Store.Control<DataGridView>(bb, "dataGridViewBB");
+            list.Rows[0].Selected = true;
+            TreeView tree = Store.Control<TreeView>(bb, "treeViewBB");
+            TreeNode trash = tree.Nodes.Find("DIR#2", true)[0];
+            System.Drawing.Point at = tree.PointToScreen(new System.Drawing.Point(trash.Bounds.X + 2, trash.Bounds.Y + 2));
+            typeof(Control).GetMethod("OnDragDrop", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(tree,
+                new object[] { new DragEventArgs(new DataObject(list.SelectedRows), 0, at.X, at.Y, DragDropEffects.Move, DragDropEffects.Move) });
+            bb.Close();
+
+            bb = Board();
+            Assert.True(bb.bbFileList[1].Deleted);
+            Assert.Equal("ANNA", bb.bbFileList[1].DeletedBy);
+        }
+
+        [Fact]
         public void EditingADocumentReleasesItsLockAlsoWhenTheEditorFails()
         {
             Store.Start("ANNA");
