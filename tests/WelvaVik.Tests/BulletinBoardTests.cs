@@ -181,12 +181,10 @@ namespace WelvaVik.Tests
         public void EditingADocumentReleasesItsLockAlsoWhenTheEditorFails()
         {
             Store.Start("ANNA");
-            Dir("Aushang", DEF.BBROOTGUID, "*");
-            BulletinBoard bb = Board();
             BulletinBoardFile file = new BulletinBoardFile(Store.TempFile("Plan.txt", "Inhalt"));
-            file.OrdnerID = Find(bb, "Aushang").ID;
+            file.OrdnerID = Dir("Aushang", DEF.BBROOTGUID, "*").ID;
             RunContext.ccAccess.StoreBBFile(file);
-            bb = Board();
+            BulletinBoard bb = Board();
             bb.DisplayList(bb.bbFileList[1].Ordner);
             Store.Control<DataGridView>(bb, "dataGridViewBB").Rows[0].Selected = true;
 
