@@ -72,7 +72,7 @@ namespace PRILARIX.WelvaVik
         public string EditGlobalUPM;
         public bool ReadTechAll = true;
         public bool ReadOrgaAll = true;
-        public string EditUserUPM = "*";
+        public string EditUserUPM = DEF.JEDER;
         public bool ReadUserAll = true;
         public List<string> UsrGrpList;
 
@@ -121,10 +121,10 @@ namespace PRILARIX.WelvaVik
             IniFileName = Path.Combine(Application.StartupPath, "TLW.ini");
 
             UserSavePath = Application.StartupPath;
-            RecentFilename = Path.Combine(UserSavePath, "Recent.lst");
-            FavFilename = Path.Combine(UserSavePath, "Favorites.lst");
-            UsrFileName = Path.Combine(UserSavePath, "Users.lst");
-            GrpFileName = Path.Combine(UserSavePath, "Groups.lst");
+            RecentFilename = Path.Combine(UserSavePath, DEF.STDRECENTFILENAME);
+            FavFilename = Path.Combine(UserSavePath, DEF.STDFAVFILENAME);
+            UsrFileName = Path.Combine(UserSavePath, DEF.STDUSRFILENAME);
+            GrpFileName = Path.Combine(UserSavePath, DEF.STDGRPFILENAME);
 
             UserDisplayForm = "{ID} - {Name}";
             MailInSound = "Test";
@@ -140,7 +140,7 @@ namespace PRILARIX.WelvaVik
             AdminPwd = "<admin-password>";
             AdminPwdHash = GetHashCode32("Mellon" + AdminPwd).ToString("X");
 
-            SelList = new Recipient[1000];
+            SelList = new Recipient[DEF.MAXSELANZ];
 
             InitSettings();
         }
@@ -283,7 +283,7 @@ namespace PRILARIX.WelvaVik
 
         public void CheckCryptoContainer()
         {
-            string ccFilename = Path.Combine(StoreDir, "CryptoContainerTLW");
+            string ccFilename = Path.Combine(StoreDir, DEF.CRYPTOCONTAINERFILETLW);
             if (!File.Exists(ccFilename))
             {
                 try
@@ -304,7 +304,7 @@ namespace PRILARIX.WelvaVik
                 }
             }
 
-            ccFilename = Path.Combine(StoreDir, "CryptoContainerBB");
+            ccFilename = Path.Combine(StoreDir, DEF.CRYPTOCONTAINERFILEBB);
             if (!String.IsNullOrEmpty(BulletinBoardName) && !File.Exists(ccFilename))
             {
                 try
@@ -386,9 +386,9 @@ namespace PRILARIX.WelvaVik
 
         public void ReadINI()
         {
-            if (!File.Exists(IniFileName) && File.Exists(IniFileName + ".default"))
+            if (!File.Exists(IniFileName) && File.Exists(IniFileName + DEF.DEFAULTEXT))
             {
-                try { File.Copy(IniFileName + ".default", IniFileName, false); }
+                try { File.Copy(IniFileName + DEF.DEFAULTEXT, IniFileName, false); }
                 catch (Exception ex)
                 {
                     MessageBox.Show("Kopieren der Standardkonfigurationsdatei fehlgeschlagen:" + Environment.NewLine + ex.Message, "Fehler", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -413,16 +413,16 @@ namespace PRILARIX.WelvaVik
                 }
             }
 
-            TlwLogFileName = Path.Combine(StoreDir, "TLW.log");
-            BBLogFileName = Path.Combine(StoreDir, "BB.log");
-            StoreDirCC = Path.Combine(StoreDir, "CC");
+            TlwLogFileName = Path.Combine(StoreDir, DEF.TLWLOGFILENAME);
+            BBLogFileName = Path.Combine(StoreDir, DEF.BBLOGFILENAME);
+            StoreDirCC = Path.Combine(StoreDir, DEF.CRYPTOCONTAINERDIRTLW);
             if (SplitContainerMode) EnsureDirExists(StoreDirCC, false);
 
             UsrDirName = Path.Combine(StoreDir, GetHashCode32(UserName).ToString("X"));
             LogFileName = Path.Combine(UsrDirName, GetHashCode32(UserName).ToString("X") + ".log");
             EnsureDirExists(UsrDirName, false);
 
-            EditLockDir = Path.Combine(StoreDir, "EditLocks");
+            EditLockDir = Path.Combine(StoreDir, DEF.LOCKDIR);
             EnsureDirExists(EditLockDir, false);
 
             if (ProgSetUserSpecific != null) AppSettings.SetProgSettingUserSpecific(ProgSetUserSpecific.Split(new string[] { "|", ";", "," }, StringSplitOptions.RemoveEmptyEntries), true);
@@ -578,7 +578,7 @@ namespace PRILARIX.WelvaVik
         public void WriteSettings()
         {
             string Settings = AppSettings.GetSerializedSettings(false);
-            ccAccess.StoreDataCommon(Settings, "_settings.ini");
+            ccAccess.StoreDataCommon(Settings, DEF.SETTINGSFILE);
 
             Settings = AppSettings.GetSerializedSettings(true);
             string UserSettingsName = "_US-" + RunContext.GetHashCode32(RunContext.UserName).ToString("X") + ".ini";
@@ -588,7 +588,7 @@ namespace PRILARIX.WelvaVik
         // Programmeinstellungen aus den Steuerungsbereichen des Cryptocontainers lesen - vorher müssen alle verfügbaren ProgramSettings eingebunden sein
         public void ReadSettings()
         {
-            string Settings = ccAccess.GetDataCommon("_settings.ini");          // common settings
+            string Settings = ccAccess.GetDataCommon(DEF.SETTINGSFILE);          // common settings
             AppSettings.SetSerializedSettings(Settings);
 
             string UserSettingsName = "_US-" + RunContext.GetHashCode32(RunContext.UserName).ToString("X") + ".ini";
@@ -629,10 +629,10 @@ namespace PRILARIX.WelvaVik
 
             if (EnsureDirExists(UserSavePath, false))
             {
-                RecentFilename = Path.Combine(UserSavePath, "Recent.lst");
-                FavFilename = Path.Combine(UserSavePath, "Favorites.lst");
-                UsrFileName = Path.Combine(UserSavePath, "Users.lst");
-                GrpFileName = Path.Combine(UserSavePath, "Groups.lst");            
+                RecentFilename = Path.Combine(UserSavePath, DEF.STDRECENTFILENAME);
+                FavFilename = Path.Combine(UserSavePath, DEF.STDFAVFILENAME);
+                UsrFileName = Path.Combine(UserSavePath, DEF.STDUSRFILENAME);
+                GrpFileName = Path.Combine(UserSavePath, DEF.STDGRPFILENAME);            
             }
         }
 
@@ -656,14 +656,14 @@ namespace PRILARIX.WelvaVik
             ccData.AppendLine("EditUserUPM=" + EditUserUPM);
             ccData.AppendLine("ReadUserAll=" + (ReadUserAll ? "1" : "0"));
 
-            ccAccess.StoreDataCommon(ccData.ToString(), "_metadata.ini");
+            ccAccess.StoreDataCommon(ccData.ToString(), DEF.PWDFILE);
         }
 
         // Lizenzierungsdaten aus den Steuerungsbereichen des Cryptocontainers lesen
         public void ReadCfgData()
         {
             AdminAccessPwd = true;
-            string ccData = ccAccess.GetDataCommon("_metadata.ini");
+            string ccData = ccAccess.GetDataCommon(DEF.PWDFILE);
             if (String.IsNullOrEmpty(ccData)) return;
             string[] Daten = ccData.Split(new string[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
             for (int i = 0; i < Daten.Length; i++)
@@ -707,12 +707,12 @@ namespace PRILARIX.WelvaVik
 
         public void BBLogEntry(bool System, string DirName, string FileName, string OpCode, string Comment)
         {
-            string Entrytext = DateTime.Now + "|" +
-                               (System ? "SYSTEM" : RunContext.UserName) + "|" +
-                               RunContext.ComputerName + "|" +
-                               DirName + "|" +
-                               FileName + "|" +
-                               OpCode + "|" + 
+            string Entrytext = DateTime.Now + DEF.SEP +
+                               (System ? "SYSTEM" : RunContext.UserName) + DEF.SEP +
+                               RunContext.ComputerName + DEF.SEP +
+                               DirName + DEF.SEP +
+                               FileName + DEF.SEP +
+                               OpCode + DEF.SEP + 
                                Comment + Environment.NewLine;
             try { File.AppendAllText(RunContext.BBLogFileName, Entrytext, Encoding.Default); }
             catch (Exception ex)
@@ -729,17 +729,17 @@ namespace PRILARIX.WelvaVik
 
         public void UserLogEntry(string lfName, string FCode, string ErrCode, string UName, string Operation, string FName, string From, string To, string FSize, string FCreated, string FModified, string Comment)
         {
-            string Entrytext = FCode + "|" +  
-                              DateTime.Now.ToString() + "|" +
-                              ErrCode + "|" +
-                              UName + "|" +
-                              Operation + "|" +
-                              FName + "|" + 
-                              From + "|" + 
-                              To + "|" + 
-                              FSize + "|" + 
-                              FCreated + "|" + 
-                              FModified + "|" + 
+            string Entrytext = FCode + DEF.SEP +  
+                              DateTime.Now.ToString() + DEF.SEP +
+                              ErrCode + DEF.SEP +
+                              UName + DEF.SEP +
+                              Operation + DEF.SEP +
+                              FName + DEF.SEP + 
+                              From + DEF.SEP + 
+                              To + DEF.SEP + 
+                              FSize + DEF.SEP + 
+                              FCreated + DEF.SEP + 
+                              FModified + DEF.SEP + 
                               Comment + Environment.NewLine;
 
             try { File.AppendAllText(lfName, Entrytext, Encoding.Default); }
@@ -776,9 +776,9 @@ namespace PRILARIX.WelvaVik
             string LastKey="";
             for (int i=0;i<LogInfo.Length;i++)
             {
-                if (String.IsNullOrEmpty(LastKey) || !LogInfo[i].StartsWith(LastKey + "|"))
+                if (String.IsNullOrEmpty(LastKey) || !LogInfo[i].StartsWith(LastKey + DEF.SEP))
                 {
-                    int fPtr = LogInfo[i].IndexOf("|");
+                    int fPtr = LogInfo[i].IndexOf(DEF.SEP);
                     LastKey = LogInfo[i].Substring(0, fPtr);
                     anz++;
                 }
@@ -789,10 +789,10 @@ namespace PRILARIX.WelvaVik
             int recPtr=-1;
             for (int i=0;i<LogInfo.Length;i++)
             {
-                if (String.IsNullOrEmpty(LastKey) || !LogInfo[i].StartsWith(LastKey + "|")) recPtr++;
+                if (String.IsNullOrEmpty(LastKey) || !LogInfo[i].StartsWith(LastKey + DEF.SEP)) recPtr++;
                 if (LogRec[recPtr] == null) LogRec[recPtr] = new TransferFileInfo();
 
-                string[] Zeile = LogInfo[i].Split(new string[] { "|" }, StringSplitOptions.None);
+                string[] Zeile = LogInfo[i].Split(new string[] { DEF.SEP }, StringSplitOptions.None);
                 LastKey = Zeile[0];
                 if (Zeile.Length != 12) continue;
 
@@ -828,9 +828,9 @@ namespace PRILARIX.WelvaVik
             string LastKey = "";
             for (int i = 0; i < LogInfo.Length; i++)
             {
-                if (String.IsNullOrEmpty(LastKey) || !LogInfo[i].StartsWith(LastKey + "|"))
+                if (String.IsNullOrEmpty(LastKey) || !LogInfo[i].StartsWith(LastKey + DEF.SEP))
                 {
-                    int fPtr = LogInfo[i].IndexOf("|");
+                    int fPtr = LogInfo[i].IndexOf(DEF.SEP);
                     LastKey = LogInfo[i].Substring(0, fPtr);
                     anz++;
                 }
@@ -841,10 +841,10 @@ namespace PRILARIX.WelvaVik
             int recPtr = -1;
             for (int i = 0; i < LogInfo.Length; i++)
             {
-                if (String.IsNullOrEmpty(LastKey) || !LogInfo[i].StartsWith(LastKey + "|")) recPtr++;
+                if (String.IsNullOrEmpty(LastKey) || !LogInfo[i].StartsWith(LastKey + DEF.SEP)) recPtr++;
                 if (LogRec[recPtr] == null) LogRec[recPtr] = new TransferFileInfo();
 
-                string[] Zeile = LogInfo[i].Split(new string[] { "|" }, StringSplitOptions.None);
+                string[] Zeile = LogInfo[i].Split(new string[] { DEF.SEP }, StringSplitOptions.None);
                 if (Zeile.Length != 11) continue;
 
                 LogRec[recPtr].FileCode = LastKey = Zeile[0];
@@ -894,7 +894,7 @@ namespace PRILARIX.WelvaVik
             {
                 if (RecentList[i].Type == Recipient.RType.Group)
                     sb.Append("*");
-                sb.AppendLine(RecentList[i].Name + "|" + RecentList[i].DisplayName);
+                sb.AppendLine(RecentList[i].Name + DEF.SEP + RecentList[i].DisplayName);
             }
 
             try { File.WriteAllText(RecentFilename, sb.ToString(), Encoding.Default); }
@@ -907,18 +907,18 @@ namespace PRILARIX.WelvaVik
         public void ReadRecentList()
         {
             RecentAnz = 0;
-            RecentList = new Recipient[1001];
+            RecentList = new Recipient[DEF.MAXRECANZ + 1];
             RecentList[0] = new Recipient("(keiner)", "keine Auswahl", Recipient.RType.None);
 
             if (File.Exists(RecentFilename))
             {                                                
                 string[] Fav = File.ReadAllLines(RecentFilename, Encoding.Default);
                 RecentAnz = Fav.Length;
-                if (RecentAnz > 1000) RecentAnz = 1000;
+                if (RecentAnz > DEF.MAXRECANZ) RecentAnz = DEF.MAXRECANZ;
                 RecentList[0] = new Recipient("(keiner)", "keine Auswahl", Recipient.RType.None);
                 for (int i = 0; i < RecentAnz; i++)
                 {
-                    string[] rec = Fav[i].Split(new string[] { "|" }, StringSplitOptions.None);
+                    string[] rec = Fav[i].Split(new string[] { DEF.SEP }, StringSplitOptions.None);
                     if (rec[0].StartsWith("*"))
                         RecentList[i + 1] = new Recipient(rec[0].Substring(1), (rec.Length>1 ? rec[1] : ""), Recipient.RType.Group);
                     else
@@ -929,7 +929,7 @@ namespace PRILARIX.WelvaVik
 
         public bool AddToRecentList(Recipient r)
         {
-            if (RecentAnz >= 1000 || r == null) return false;
+            if (RecentAnz >= DEF.MAXRECANZ || r == null) return false;
 
             int idx=FindInRecentList(r.Name);
             if (idx != 0) RemoveFromRecentList(idx);
@@ -971,7 +971,7 @@ namespace PRILARIX.WelvaVik
             {
                 if (FavList[i].Type == Recipient.RType.Group)
                     sb.Append("*");
-                sb.AppendLine(FavList[i].Name + "|" + FavList[i].DisplayName);
+                sb.AppendLine(FavList[i].Name + DEF.SEP + FavList[i].DisplayName);
             }
 
             try { File.WriteAllText(FavFilename, sb.ToString(), Encoding.Default); }
@@ -984,18 +984,18 @@ namespace PRILARIX.WelvaVik
         public void ReadFavList()
         {
             FavAnz = 0;
-            FavList = new Recipient[1001];
+            FavList = new Recipient[DEF.MAXFAVANZ + 1];
             FavList[0] = new Recipient("(keiner)", "keine Auswahl", Recipient.RType.None);
 
             if (File.Exists(FavFilename))
             {
                 string[] Fav = File.ReadAllLines(FavFilename, Encoding.Default);
                 FavAnz = Fav.Length;
-                if (FavAnz > 1000) FavAnz = 1000;
+                if (FavAnz > DEF.MAXFAVANZ) FavAnz = DEF.MAXFAVANZ;
                 FavList[0] = new Recipient("(keiner)", "keine Auswahl", Recipient.RType.None);
                 for (int i = 0; i < FavAnz; i++)
                 {
-                    string[] rec = Fav[i].Split(new string[] { "|" }, StringSplitOptions.None);
+                    string[] rec = Fav[i].Split(new string[] { DEF.SEP }, StringSplitOptions.None);
                     if (rec[0].StartsWith("*"))
                         FavList[i + 1] = new Recipient(rec[0].Substring(1), (rec.Length > 1 ? rec[1] : ""), Recipient.RType.Group);
                     else
@@ -1006,7 +1006,7 @@ namespace PRILARIX.WelvaVik
 
         public bool AddToFavList(Recipient r)
         {
-            if (FavAnz >= 1000 || r == null) return false;
+            if (FavAnz >= DEF.MAXFAVANZ || r == null) return false;
             int idx = FindInFavList(r.Name);
             if (idx == 0)
             {
@@ -1058,7 +1058,7 @@ namespace PRILARIX.WelvaVik
             StringBuilder sb = new StringBuilder();
 
             for (int i = 1; i <= UsrAnz; i++)
-                sb.AppendLine(UsrList[i].Name + "|" + UsrList[i].DisplayName);
+                sb.AppendLine(UsrList[i].Name + DEF.SEP + UsrList[i].DisplayName);
 
             try { File.WriteAllText(UsrFileName, sb.ToString(), Encoding.Default); }
             catch (Exception ex)
@@ -1081,7 +1081,7 @@ namespace PRILARIX.WelvaVik
                 UsrList[0] = new Recipient("(keiner)", "keine Auswahl", Recipient.RType.None);
                 for (int i = 0; i < Fav.Length; i++)
                 {
-                    string[] rec = Fav[i].Split(new string[] { "|" }, StringSplitOptions.None);
+                    string[] rec = Fav[i].Split(new string[] { DEF.SEP }, StringSplitOptions.None);
                     UsrList[i + 1] = new Recipient(rec[0], (rec.Length > 1 ? rec[1] : ""), Recipient.RType.User);
                 }
             }
@@ -1100,7 +1100,7 @@ namespace PRILARIX.WelvaVik
             StringBuilder sb = new StringBuilder();
 
             for (int i = 1; i <= GrpAnz; i++)
-                sb.AppendLine(GrpList[i].Name + "|" + GrpList[i].DisplayName);
+                sb.AppendLine(GrpList[i].Name + DEF.SEP + GrpList[i].DisplayName);
 
             try { File.WriteAllText(GrpFileName, sb.ToString(), Encoding.Default); }
             catch (Exception ex)
@@ -1123,7 +1123,7 @@ namespace PRILARIX.WelvaVik
                 GrpList[0] = new Recipient("(keiner)", "keine Auswahl", Recipient.RType.None);
                 for (int i = 0; i < Fav.Length; i++)
                 {
-                    string[] rec = Fav[i].Split(new string[] { "|" }, StringSplitOptions.None);
+                    string[] rec = Fav[i].Split(new string[] { DEF.SEP }, StringSplitOptions.None);
                     GrpList[i + 1] = new Recipient(rec[0], (rec.Length > 1 ? rec[1] : ""), Recipient.RType.Group);
                 }
             }
@@ -1132,7 +1132,7 @@ namespace PRILARIX.WelvaVik
 
         public bool AddToSelList(Recipient r)
         {
-            if (SelAnz >= 1000 || r == null) return false;
+            if (SelAnz >= DEF.MAXSELANZ || r == null) return false;
             int idx = FindInSelList(r.Name);
             if (idx == 0)
             {
@@ -1335,7 +1335,7 @@ namespace PRILARIX.WelvaVik
         public bool CheckUserAccess(string upmString)
         {
             if (String.IsNullOrEmpty(upmString)) return false;
-            if (upmString == "*") return true;          // universal
+            if (upmString == DEF.JEDER) return true;          // universal
 
             string[] grpList = upmString.Split(new string[] { "|", ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
             return CheckUserAccess(grpList);
@@ -1347,7 +1347,7 @@ namespace PRILARIX.WelvaVik
 
             for (int i = 0; i < upmList.Length; i++)
             {
-                if (upmList[i] == "*") return true;     // universal
+                if (upmList[i] == DEF.JEDER) return true;     // universal
 
                 if (String.Compare(upmList[i], UserName, true) == 0) return true;
 
