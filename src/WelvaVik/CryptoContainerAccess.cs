@@ -16,9 +16,9 @@ namespace PRILARIX.WelvaVik
 		/// This lock file marks the single user who may write. Its three lines are the time, the
 		/// user name and the computer name.
 		/// </summary>
-		private const string TlwFileName = "CryptoContainerTLW.lock";
-		private const string ContainerCommon = "CryptoContainerTLW";
-		private const string ContainerBB = "CryptoContainerBB";
+		private const string TlwLockFileName = DEF.CRYPTOCONTAINERFILETLW + DEF.LOCKEXT;
+		private const string ContainerCommon = DEF.CRYPTOCONTAINERFILETLW;
+		private const string ContainerBB = DEF.CRYPTOCONTAINERFILEBB;
 
 		// ******************************************************************************************
 
@@ -46,7 +46,7 @@ namespace PRILARIX.WelvaVik
 			Context.RunContext.PerformanceLogEntry("Lock Request");
 
 			bool LockOwned = false;
-			string FullName = System.IO.Path.Combine(Context.RunContext.StoreDir, TlwFileName);
+			string FullName = System.IO.Path.Combine(Context.RunContext.StoreDir, TlwLockFileName);
 			// Only lines 2 and 3 (user and computer) are compared later. The timestamp is
 			// informational, so a leftover lock from the same user on the same computer counts as
 			// owned again.
@@ -99,7 +99,7 @@ namespace PRILARIX.WelvaVik
 			WaitLock wl = new WaitLock();
 			wl.ShowDialog();
 
-			Context.RunContext.PerformanceLogEntry("Lock Granted: " + wl.LockSecured.ToString());
+			Context.RunContext.PerformanceLogEntry("Lock Granted: " + wl.LockSecured);
 
 			return wl.LockSecured;
 		}
@@ -117,7 +117,7 @@ namespace PRILARIX.WelvaVik
 
 			Context.RunContext.PerformanceLogEntry("Lock Release");
 
-			string FullName = System.IO.Path.Combine(Context.RunContext.StoreDir, TlwFileName);
+			string FullName = System.IO.Path.Combine(Context.RunContext.StoreDir, TlwLockFileName);
 			// The lock file is deleted without checking whose name it holds.
 			if (System.IO.File.Exists(FullName))
 			{
@@ -566,8 +566,8 @@ namespace PRILARIX.WelvaVik
 
 					// Each transfer file has a .dat and a .info entry, and both are removed in a
 					// single save.
-					zip.RemoveEntry(Context.RunContext.tfiList[tfiNr].FileCode + ".dat");
-					zip.RemoveEntry(Context.RunContext.tfiList[tfiNr].FileCode + ".info");
+					zip.RemoveEntry(Context.RunContext.tfiList[tfiNr].FileCode + DEF.DATEXT);
+					zip.RemoveEntry(Context.RunContext.tfiList[tfiNr].FileCode + DEF.INFOEXT);
 
 					Context.RunContext.PerformanceLogEntry("RemoveFile: Einträge entfernt");
 
@@ -596,8 +596,8 @@ namespace PRILARIX.WelvaVik
 				{
 					Context.RunContext.PerformanceLogEntry("RemoveFile: CryptoContainer geöffnet");
 
-					zip.RemoveEntry(aFileCode + ".dat");
-					zip.RemoveEntry(aFileCode + ".info");
+					zip.RemoveEntry(aFileCode + DEF.DATEXT);
+					zip.RemoveEntry(aFileCode + DEF.INFOEXT);
 
 					Context.RunContext.PerformanceLogEntry("RemoveFile: Einträge entfernt");
 
@@ -677,7 +677,7 @@ namespace PRILARIX.WelvaVik
 					zip.Encryption = EncryptionAlgorithm.WinZipAes256;
 					zip.Password = Context.RunContext.ZipPwd;
 
-					zip.UpdateFile(tName, "BBDI");	// BB-Directory-Info
+					zip.UpdateFile(tName, DEF.BBDIRINFO);	// BB-Directory-Info
 
 					zip.Save(cName);
 				}
@@ -701,7 +701,7 @@ namespace PRILARIX.WelvaVik
 			if (!System.IO.File.Exists(bbFile.SourcePath))
 				return false;
 
-			string tInfo = System.IO.Path.Combine(Environment.ExpandEnvironmentVariables("%TEMP%"), bbFile.ID.ToString() + ".info");
+			string tInfo = System.IO.Path.Combine(Environment.ExpandEnvironmentVariables("%TEMP%"), bbFile.ID.ToString() + DEF.INFOEXT);
 			ZipFile zip = null;
 			try
 			{
@@ -716,12 +716,12 @@ namespace PRILARIX.WelvaVik
 
 				// Info and content are kept in two archive folders, "BBFI/<ID>.info" and
 				// "BBFC/<ID>.dat", and both are written in the same save.
-				zip.UpdateFile(tInfo, "BBFI");	// BB-File-Info
+				zip.UpdateFile(tInfo, DEF.BBFILEINFO);	// BB-File-Info
 
-				string tFile = System.IO.Path.Combine(Environment.ExpandEnvironmentVariables("%TEMP%"), bbFile.ID.ToString() + ".dat");
+				string tFile = System.IO.Path.Combine(Environment.ExpandEnvironmentVariables("%TEMP%"), bbFile.ID.ToString() + DEF.DATEXT);
 				System.IO.File.Copy(bbFile.SourcePath, tFile, true);
 
-				zip.UpdateFile(tFile, "BBFC");	// BB-File-Content
+				zip.UpdateFile(tFile, DEF.BBFILECONTENT);	// BB-File-Content
 
 				zip.Save(cName);
 				zip.Dispose();
@@ -754,12 +754,12 @@ namespace PRILARIX.WelvaVik
 				{
 					// Archive entry names use forward slashes, so the folder prefix is matched
 					// with "/".
-					if (e.FileName == "BBFC/" + aName)
+					if (e.FileName == DEF.BBFILECONTENT + "/" + aName)
 					{
 						string workDir = System.Environment.ExpandEnvironmentVariables("%TEMP%");
 						// Extraction recreates the BBFC folder under %TEMP%, so the extracted file
 						// lives in that subfolder.
-						string tName = System.IO.Path.Combine(workDir, "BBFC\\" + aName);
+						string tName = System.IO.Path.Combine(workDir, DEF.BBFILECONTENT + "\\" + aName);
 
 						// Checks for the folder first, because deleting a file inside a missing
 						// folder throws.
@@ -795,14 +795,14 @@ namespace PRILARIX.WelvaVik
 			// extraction yields no file, the trailing slots stay null.
 			int cntBBD = 0;
 			foreach (ZipEntry e in zip.Entries)
-				if (System.IO.Path.GetDirectoryName(e.FileName) == "BBDI")
+				if (System.IO.Path.GetDirectoryName(e.FileName) == DEF.BBDIRINFO)
 					cntBBD++;
 
 			string[] bData = new string[cntBBD];
 			cntBBD = 0;
 			foreach (ZipEntry e in zip.Entries)
 			{
-				if (System.IO.Path.GetDirectoryName(e.FileName) == "BBDI")
+				if (System.IO.Path.GetDirectoryName(e.FileName) == DEF.BBDIRINFO)
 				{
 					string workDir = System.IO.Path.GetTempPath();
 					// Entry names contain "/", which is turned into "\" so the path matches where
@@ -835,14 +835,14 @@ namespace PRILARIX.WelvaVik
 			// only. BBFC content entries are skipped.
 			int cntBBF = 0;
 			foreach (ZipEntry e in zip.Entries)
-				if (System.IO.Path.GetDirectoryName(e.FileName) == "BBFI")
+				if (System.IO.Path.GetDirectoryName(e.FileName) == DEF.BBFILEINFO)
 					cntBBF++;
 
 			string[] bData = new string[cntBBF];
 			cntBBF = 0;
 			foreach (ZipEntry e in zip.Entries)
 			{
-				if (System.IO.Path.GetDirectoryName(e.FileName) == "BBFI")
+				if (System.IO.Path.GetDirectoryName(e.FileName) == DEF.BBFILEINFO)
 				{
 					string workDir = System.IO.Path.GetTempPath();
 					string tName = System.IO.Path.Combine(workDir, e.FileName.Replace('/', '\\'));
