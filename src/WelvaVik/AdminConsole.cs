@@ -997,7 +997,7 @@ namespace PRILARIX.WelvaVik
         {
             //Zugriff auf Admin-Funktionen
             checkBoxPwd.Checked = RunContext.AdminAccessPwd;
-            textBoxPwd.Text = "<NOTCHANGED>";
+            textBoxPwd.Text = DEF.ADMINPWDNOTCHANGED;
             textBoxPwd.Enabled = checkBoxPwd.Checked;
 
             checkBoxUPM.Checked = RunContext.AdminAccessUPM;
@@ -1027,7 +1027,7 @@ namespace PRILARIX.WelvaVik
 
         private void textBoxPwd_TextChanged(object sender, EventArgs e)
         {
-            labelPwdChg.Visible = textBoxPwd.Text != "<NOTCHANGED>";
+            labelPwdChg.Visible = textBoxPwd.Text != DEF.ADMINPWDNOTCHANGED;
         }
 
         /// <summary>
@@ -1037,7 +1037,7 @@ namespace PRILARIX.WelvaVik
         {
             RunContext.AdminAccessPwd = checkBoxPwd.Checked;
 
-            if (textBoxPwd.Text != "<NOTCHANGED>")
+            if (textBoxPwd.Text != DEF.ADMINPWDNOTCHANGED)
             {
                 RunContext.AdminPwd = textBoxPwd.Text;
                 RunContext.AdminPwdHash = RunContext.GetHashCode32("Mellon" + RunContext.AdminPwd).ToString("X");
@@ -1095,7 +1095,7 @@ namespace PRILARIX.WelvaVik
                     foreach (ZipEntry e in Zip)
                     {
                         ZipEntry ZipEntry = e;
-                        if (string.Compare(Path.GetFileName(FileNames[i]) + ".info", ZipEntry.FileName, true) == 0)
+                        if (string.Compare(Path.GetFileName(FileNames[i]) + DEF.INFOEXT, ZipEntry.FileName, true) == 0)
                         {   //File mit Meta-Infos
                             string data = RunContext.ccAccess.GetDataSplit(ZipEntry.FileName);
                             string[] FileInfoSplit = data.Split(new string[] { Environment.NewLine }, StringSplitOptions.None);
@@ -1108,7 +1108,7 @@ namespace PRILARIX.WelvaVik
                     foreach (ZipEntry zipEntry in Zip)
                     {
                         ZipEntry ZipEntry = zipEntry;
-                        if (string.Compare(Path.GetFileName(FileNames[i]) + ".dat", ZipEntry.FileName, true) == 0)
+                        if (string.Compare(Path.GetFileName(FileNames[i]) + DEF.DATEXT, ZipEntry.FileName, true) == 0)
                         {
                             if (TFIFile == null)
                             {
@@ -1129,13 +1129,13 @@ namespace PRILARIX.WelvaVik
             }
             else
             {
-                string ContainerFile = Path.Combine(RunContext.StoreDir, "CryptoContainerTLW");
+                string ContainerFile = Path.Combine(RunContext.StoreDir, DEF.CRYPTOCONTAINERFILETLW);
                 ZipFile Container = ZipFile.Read(ContainerFile);
 
                 foreach (ZipEntry zipEntry in Container)
                 {
                     ZipEntry ZipEntry = zipEntry;
-                    if (Path.GetExtension(ZipEntry.FileName) == ".info")
+                    if (Path.GetExtension(ZipEntry.FileName) == DEF.INFOEXT)
                     {   //File mit Meta-Infos
                         string data = RunContext.ccAccess.GetDataCommon(ZipEntry.FileName);
                         string[] FileInfoSplit = data.Split(new string[] { Environment.NewLine }, StringSplitOptions.None);
@@ -1149,7 +1149,7 @@ namespace PRILARIX.WelvaVik
                 foreach (ZipEntry zipEntry in Container)
                 {
                     ZipEntry ZipEntry = zipEntry;
-                    if (Path.GetExtension(ZipEntry.FileName) == ".dat")
+                    if (Path.GetExtension(ZipEntry.FileName) == DEF.DATEXT)
                     {   
                         int Index = -1;
                         for (int i = 0; i < TlwFileList.Count; i++)
@@ -1234,7 +1234,7 @@ namespace PRILARIX.WelvaVik
             for (int i = 0; i < VLogList.Length; i++)
             {
                 string logEntry = VLogList[i];
-                string[] split = logEntry.Split(new string[] { "|" }, StringSplitOptions.None);
+                string[] split = logEntry.Split(new string[] { DEF.SEP }, StringSplitOptions.None);
                 if (split.Length == 12)
                 {
                     int row = Grid.Rows.Add(1);
@@ -1278,7 +1278,7 @@ namespace PRILARIX.WelvaVik
             if (BBLogList == null) return;
             for (int i = 0; i < BBLogList.Length; i++)
             {
-                string[] split = BBLogList[i].Split(new string[] { "|" }, StringSplitOptions.None);
+                string[] split = BBLogList[i].Split(new string[] { DEF.SEP }, StringSplitOptions.None);
                 if (split.Length == 7)
                 {
                     int row = Grid.Rows.Add(1);
@@ -1341,7 +1341,7 @@ namespace PRILARIX.WelvaVik
                                 string DirFrom = Path.Combine(RunContext.StoreDir, RunContext.GetHashCode32(TlwFileList[Index].From).ToString("X"));
                                 string LogFile = Path.Combine(DirFrom, RunContext.GetHashCode32(TlwFileList[Index].From).ToString("X") + ".log");
                                 string DirTo = Path.Combine(RunContext.StoreDir, RunContext.GetHashCode32(TlwFileList[Index].To).ToString("X"));
-                                System.IO.File.Delete(Path.Combine(DirTo, TlwFileList[Index].FileCode + ".info"));
+                                System.IO.File.Delete(Path.Combine(DirTo, TlwFileList[Index].FileCode + DEF.INFOEXT));
                                 RunContext.UserLogEntry(LogFile, TlwFileList[Index].FileCode, "OK", RunContext.UserName, "DELADMIN", TlwFileList[Index].FileName, "", "", "", "", "", "Datei gelöscht (durch Admin)");
                             }
                             catch (Exception ex)
@@ -1355,20 +1355,20 @@ namespace PRILARIX.WelvaVik
                     {   //Löschung der Datei im Container
                         try
                         {
-                            string ContainerFile = Path.Combine(RunContext.StoreDir, "CryptoContainerTLW");
+                            string ContainerFile = Path.Combine(RunContext.StoreDir, DEF.CRYPTOCONTAINERFILETLW);
                             ZipFile Container = new ZipFile(ContainerFile); 
                             for (int i = 0; i < IntSelectedRows.Length; i++)
                             {
                                 Index = IntSelectedRows[i];
-                                if (Container.ContainsEntry(TlwFileList[Index].FileCode + ".dat")) Container.RemoveEntry(TlwFileList[Index].FileCode + ".dat");
-                                if (Container.ContainsEntry(TlwFileList[Index].FileCode + ".info")) Container.RemoveEntry(TlwFileList[Index].FileCode + ".info");
+                                if (Container.ContainsEntry(TlwFileList[Index].FileCode + DEF.DATEXT)) Container.RemoveEntry(TlwFileList[Index].FileCode + DEF.DATEXT);
+                                if (Container.ContainsEntry(TlwFileList[Index].FileCode + DEF.INFOEXT)) Container.RemoveEntry(TlwFileList[Index].FileCode + DEF.INFOEXT);
                                 //Datei aus eingestellt-Verzeichnis löschen
                                 if (string.IsNullOrEmpty(TlwFileList[Index].ErrCode))   //sonst fehlen Pfadbestandteile
                                 {
                                     string DirFrom = Path.Combine(RunContext.StoreDir, RunContext.GetHashCode32(TlwFileList[Index].From).ToString("X"));
                                     string LogFile = Path.Combine(DirFrom, RunContext.GetHashCode32(TlwFileList[Index].From).ToString("X") + ".log");
                                     string DirTo = Path.Combine(RunContext.StoreDir, RunContext.GetHashCode32(TlwFileList[Index].To).ToString("X"));
-                                    System.IO.File.Delete(Path.Combine(DirTo, TlwFileList[Index].FileCode + ".info"));
+                                    System.IO.File.Delete(Path.Combine(DirTo, TlwFileList[Index].FileCode + DEF.INFOEXT));
                                     RunContext.UserLogEntry(LogFile, TlwFileList[Index].FileCode, "OK", RunContext.UserName, "DELADMIN", TlwFileList[Index].FileName, "", "", "", "", "", "Datei gelöscht (durch Admin)");
                                 }
                             }

@@ -68,7 +68,7 @@ namespace PRILARIX.WelvaVik
             bbDirList[1].Icon = "bb.ico";
             bbDirList[1].IconOpen = "bb.ico";
             bbDirList[1].ID = DEF.BBROOTGUID;
-            bbDirList[1].PermRead = "*";
+            bbDirList[1].PermRead = DEF.JEDER;
             bbDirList[1].InheritPerms = false;
             bbDirList[1].PermDelete = bbDirList[1].PermModify = "";
             bbDirList[1].InheritFTypes= false;
@@ -80,7 +80,7 @@ namespace PRILARIX.WelvaVik
             bbDirList[2].Icon = "trash.ico";
             bbDirList[2].IconOpen = "trash.ico";
             bbDirList[2].ID = DEF.BBTRASHGUID;
-            bbDirList[2].PermRead = "*";
+            bbDirList[2].PermRead = DEF.JEDER;
             bbDirList[2].PermDelete = bbDirList[2].PermModify = "";
             bbDirList[2].InheritPerms = false;
             bbDirList[2].InheritFTypes= false;
@@ -666,7 +666,7 @@ namespace PRILARIX.WelvaVik
                     bbFileList[FileNr].SetLock();
                     try
                     {
-                        string FileName = bbFileList[FileNr].ID.ToString() + ".dat";
+                        string FileName = bbFileList[FileNr].ID.ToString() + DEF.DATEXT;
                         string TempPath = Path.Combine(Path.GetTempPath(), Path.GetFileName(bbFileList[FileNr].Name));
                         if (Context.RunContext.ccAccess.GetBBFile(TempPath, FileName))
                         {
@@ -792,7 +792,7 @@ namespace PRILARIX.WelvaVik
                         sfDlg.Title = "Datei abholen";
                         if (sfDlg.ShowDialog() == DialogResult.OK && !string.IsNullOrEmpty(sfDlg.FileName))
                         {
-                            string FileName = bbFileList[FileNr].ID.ToString() + ".dat";
+                            string FileName = bbFileList[FileNr].ID.ToString() + DEF.DATEXT;
                             if (Context.RunContext.ccAccess.GetBBFile(sfDlg.FileName, FileName))
                             {
                                 Process pp = new Process();
@@ -833,7 +833,7 @@ namespace PRILARIX.WelvaVik
                     for (int r = 0; r < FileMap.Length; r++)
                     {
                         int FileNr = FileMap[r];
-                        string FileName = bbFileList[FileNr].ID.ToString() + ".dat";
+                        string FileName = bbFileList[FileNr].ID.ToString() + DEF.DATEXT;
                         string LocalPath = Path.Combine(fbDlg.SelectedPath, Path.GetFileName(bbFileList[FileNr].Name));
                         Context.RunContext.ccAccess.GetBBFile(LocalPath, FileName);
                     }
@@ -852,7 +852,7 @@ namespace PRILARIX.WelvaVik
                 if (sTag.StartsWith(FILENODENAME))
                 {
                     int FileNr = Context.RunContext.String2Int(sTag.Substring(FILENODENAME.Length));
-                    string FileName = bbFileList[FileNr].ID.ToString() + ".dat";
+                    string FileName = bbFileList[FileNr].ID.ToString() + DEF.DATEXT;
                     string TempPath = Path.Combine(Path.GetTempPath(), Path.GetFileName(bbFileList[FileNr].Name));
                     if (Context.RunContext.ccAccess.GetBBFile(TempPath, FileName)) Process.Start(TempPath);
                 }
@@ -869,7 +869,7 @@ namespace PRILARIX.WelvaVik
                 for (int r = 0; r < FileMap.Length; r++)
                 {
                     int FileNr = FileMap[r];
-                    string FileName = bbFileList[FileNr].ID.ToString() + ".dat";
+                    string FileName = bbFileList[FileNr].ID.ToString() + DEF.DATEXT;
                     string TempPath = Path.Combine(Path.GetTempPath(), Path.GetFileName(bbFileList[FileNr].Name));
                     if (Context.RunContext.ccAccess.GetBBFile(TempPath, FileName)) Process.Start(TempPath);
                 }

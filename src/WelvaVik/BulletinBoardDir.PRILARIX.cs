@@ -68,7 +68,7 @@ namespace PRILARIX.WelvaVik
             this.PermRead = this.PermModify = this.PermDelete = "";
 
             this.InheritFTypes = true;
-            this.Whitelist = "*";
+            this.Whitelist = DEF.JEDER;
             this.Blacklist = "";
         }
 
@@ -83,7 +83,7 @@ namespace PRILARIX.WelvaVik
             this.PermRead = this.PermModify = this.PermDelete = "";
 
             this.InheritFTypes = true;
-            this.Whitelist = "*";
+            this.Whitelist = DEF.JEDER;
             this.Blacklist = "";
         }
 
@@ -331,7 +331,7 @@ namespace PRILARIX.WelvaVik
                         return false;
                 // Only a whitelist that is exactly "*" allows everything. "*;txt" would be treated
                 // as a list of names instead.
-                if (this.Whitelist == "*")
+                if (this.Whitelist == DEF.JEDER)
                     return true;
                 for (int i = 0; i < whitelist.Length; i++)
                     if (string.Compare(whitelist[i], fType, true) == 0)
@@ -349,7 +349,7 @@ namespace PRILARIX.WelvaVik
             if (this.InheritFTypes)
             {
                 if (this.Parent == 0)
-                    return "*";
+                    return DEF.JEDER;
                 else
                     return RunContext.BulletinBoardWindow.bbDirList[this.Parent].GetWhitelist();
             }

@@ -110,7 +110,7 @@ namespace PRILARIX.WelvaVik
         /// </summary>
         public void SetLock()
         {
-            string lockFile = Path.Combine(RunContext.EditLockDir, ID + ".lock");
+            string lockFile = Path.Combine(RunContext.EditLockDir, ID + DEF.LOCKEXT);
             string lockText = RunContext.UserName + Environment.NewLine + DateTime.Now;
             try
             {
@@ -128,7 +128,7 @@ namespace PRILARIX.WelvaVik
         /// </summary>
         public string QueryLock()
         {
-            string lockFile = Path.Combine(RunContext.EditLockDir, ID + ".lock");
+            string lockFile = Path.Combine(RunContext.EditLockDir, ID + DEF.LOCKEXT);
             if (File.Exists(lockFile))
             {
                 try
@@ -149,7 +149,7 @@ namespace PRILARIX.WelvaVik
         /// </summary>
         public void ReleaseLock()
         {
-            string lockFile = Path.Combine(RunContext.EditLockDir, ID + ".lock");
+            string lockFile = Path.Combine(RunContext.EditLockDir, ID + DEF.LOCKEXT);
             try
             {
                 File.Delete(lockFile);

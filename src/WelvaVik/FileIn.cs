@@ -622,14 +622,14 @@ namespace PRILARIX.WelvaVik {
             tsbAdmin.Visible  = tsbSettings.Visible = !RunContext.AdminOnly || RunContext.AdminAccessGranted;
         }
         protected void TLW_Help_Click(object sender, System.EventArgs e) {
-            string hFile = Path.Combine(Application.StartupPath, "Handbuch_TLW.pdf");
+            string hFile = Path.Combine(Application.StartupPath, DEF.HELPFILE);
 
             if (File.Exists(hFile)) {
                 try {
                     Process.Start(hFile);
                 }
                 catch (System.Exception eX) {
-                    MessageBox.Show("Fehler beim Aufruf der Hilfedatei '" + "Handbuch_TLW.pdf" +"':\n" + eX.Message);
+                    MessageBox.Show("Fehler beim Aufruf der Hilfedatei '" + DEF.HELPFILE +"':\n" + eX.Message);
                 }
             }
         }
@@ -841,20 +841,20 @@ namespace PRILARIX.WelvaVik {
             uint tfiCode = (uint)RunContext.GetHashCode32(RunContext.UserName + Rec.Name + FileName + (DateTime.Now.Millisecond));
             string fileCode = tfiCode.ToString("X");
 
-            bool fileStored = RunContext.ccAccess.StoreFile(FileName, fileCode + ".dat");
+            bool fileStored = RunContext.ccAccess.StoreFile(FileName, fileCode + DEF.DATEXT);
             string usrDir   = Path.Combine(RunContext.StoreDir, RunContext.GetHashCode32(Rec.Name).ToString("X"));
 
             RunContext.EnsureDirExists(usrDir, false);
 
-            string infoFile = Path.Combine(usrDir, fileCode + ".info");
+            string infoFile = Path.Combine(usrDir, fileCode + DEF.INFOEXT);
             RunContext.WriteFileInfo(infoFile, RunContext.UserName, Rec.Name, FileName, TimeLimit, OpenOnly);
 
-            bool infoStored = RunContext.ccAccess.StoreFile(infoFile, fileCode + ".info");
+            bool infoStored = RunContext.ccAccess.StoreFile(infoFile, fileCode + DEF.INFOEXT);
 
             RunContext.UserLogEntry(fileCode, fileStored?"OK":"Error", RunContext.UserName, "SEND", Path.GetFileName(FileName), RunContext.UserName, Rec.Name, "", "", "", "Datei versandt");
         }
         public void StoreFileTest(string fName) {
-            string testFile = Path.Combine(RunContext.StoreDir, "CryptoContainerTLW");
+            string testFile = Path.Combine(RunContext.StoreDir, DEF.CRYPTOCONTAINERFILETLW);
             string inDir    = @"F:\Data\TLW\Source";
 
             ZipFile zipIn = new ZipFile();
@@ -913,7 +913,7 @@ namespace PRILARIX.WelvaVik {
                                 if (ts.TotalDays > RunContext.tfiList[i].TimeLimit) 
                                 {
                                     RunContext.ccAccess.RemoveFile(i);
-                                    File.Delete(Path.Combine(RunContext.UsrDirName, RunContext.tfiList[i].FileCode + ".info"));
+                                    File.Delete(Path.Combine(RunContext.UsrDirName, RunContext.tfiList[i].FileCode + DEF.INFOEXT));
 
                                     string destDir = Path.Combine(RunContext.StoreDir, RunContext.GetHashCode32(RunContext.tfiList[i].From).ToString("X"));
                                     string logFile = Path.Combine(destDir, RunContext.GetHashCode32(RunContext.tfiList[i].From).ToString("X") + ".log");
@@ -1042,7 +1042,7 @@ namespace PRILARIX.WelvaVik {
                             {
                                 this.Cursor = Cursors.WaitCursor;
 
-                                RunContext.ccAccess.GetFile(saveFDlg.FileName, RunContext.tfiList[idx].FileCode + ".dat");
+                                RunContext.ccAccess.GetFile(saveFDlg.FileName, RunContext.tfiList[idx].FileCode + DEF.DATEXT);
 
                                 string destDir = Path.Combine(RunContext.StoreDir, RunContext.GetHashCode32(RunContext.tfiList[idx].From).ToString("X"));
                                 string logFile = Path.Combine(destDir, RunContext.GetHashCode32(RunContext.tfiList[idx].From).ToString("X") + ".log");
@@ -1050,7 +1050,7 @@ namespace PRILARIX.WelvaVik {
                                 RunContext.UserLogEntry(logFile, RunContext.tfiList[idx].FileCode, "OK", RunContext.UserName, "READ", RunContext.tfiList[idx].FileName, "", "", "", "", "", "Datei abgeholt");
 
                                 RunContext.ccAccess.RemoveFile(idx);
-                                File.Delete(Path.Combine(RunContext.UsrDirName, RunContext.tfiList[idx].FileCode + ".info"));
+                                File.Delete(Path.Combine(RunContext.UsrDirName, RunContext.tfiList[idx].FileCode + DEF.INFOEXT));
 
                                 CheckFiles(); 
                                 Process p = new Process();
@@ -1111,7 +1111,7 @@ namespace PRILARIX.WelvaVik {
                                 {
                                     idx = tfiList[i];
                                     fName = Path.Combine(fbDlg.SelectedPath, Path.GetFileName(RunContext.tfiList[idx].FileName));
-                                    RunContext.ccAccess.GetFile(fName, RunContext.tfiList[idx].FileCode + ".dat");
+                                    RunContext.ccAccess.GetFile(fName, RunContext.tfiList[idx].FileCode + DEF.DATEXT);
 
                                     string destDir = Path.Combine(RunContext.StoreDir, RunContext.GetHashCode32(RunContext.tfiList[idx].From).ToString("X"));
                                     string logFile = Path.Combine(destDir, RunContext.GetHashCode32(RunContext.tfiList[idx].From).ToString("X") + ".log");
@@ -1119,7 +1119,7 @@ namespace PRILARIX.WelvaVik {
                                     RunContext.UserLogEntry(logFile, RunContext.tfiList[idx].FileCode, "OK", RunContext.UserName, "READ", RunContext.tfiList[idx].FileName, "", "", "", "", "", "Datei abgeholt");
 
                                     RunContext.ccAccess.RemoveFile(idx);
-                                    File.Delete(Path.Combine(RunContext.UsrDirName, RunContext.tfiList[idx].FileCode + ".info"));
+                                    File.Delete(Path.Combine(RunContext.UsrDirName, RunContext.tfiList[idx].FileCode + DEF.INFOEXT));
                                 }
                                 CheckFiles();
 
@@ -1144,7 +1144,7 @@ namespace PRILARIX.WelvaVik {
                 string fileExt = Path.GetExtension(RunContext.tfiList[idx].FileName);
                 string fileOut = Path.Combine(Path.GetTempPath(), Path.GetFileNameWithoutExtension(Path.GetRandomFileName()) + fileExt);
 
-                RunContext.ccAccess.GetFile(fileOut, RunContext.tfiList[idx].FileCode + ".dat");
+                RunContext.ccAccess.GetFile(fileOut, RunContext.tfiList[idx].FileCode + DEF.DATEXT);
 
                 string destDir = Path.Combine(RunContext.StoreDir, RunContext.GetHashCode32(RunContext.tfiList[idx].From).ToString("X"));
                 string logFile = Path.Combine(destDir, RunContext.GetHashCode32(RunContext.tfiList[idx].From).ToString("X") + ".log");
@@ -1180,7 +1180,7 @@ namespace PRILARIX.WelvaVik {
                             this.Cursor = Cursors.WaitCursor;
 
                             RunContext.ccAccess.RemoveFile(idx);
-                            File.Delete(Path.Combine(RunContext.UsrDirName, RunContext.tfiList[idx].FileCode + ".info"));
+                            File.Delete(Path.Combine(RunContext.UsrDirName, RunContext.tfiList[idx].FileCode + DEF.INFOEXT));
 
                             string destDir = Path.Combine(RunContext.StoreDir, RunContext.GetHashCode32(RunContext.tfiList[idx].From).ToString("X"));
                             string logFile = Path.Combine(destDir, RunContext.GetHashCode32(RunContext.tfiList[idx].From).ToString("X") + ".log");
@@ -1218,7 +1218,7 @@ namespace PRILARIX.WelvaVik {
                                 idx = tfiList[i];
 
                                 RunContext.ccAccess.RemoveFile(idx);
-                                File.Delete(Path.Combine(RunContext.UsrDirName, RunContext.tfiList[idx].FileCode + ".info"));
+                                File.Delete(Path.Combine(RunContext.UsrDirName, RunContext.tfiList[idx].FileCode + DEF.INFOEXT));
 
                                 string destDir = Path.Combine(RunContext.StoreDir, RunContext.GetHashCode32(RunContext.tfiList[idx].From).ToString("X"));
                                 string logFile = Path.Combine(destDir, RunContext.GetHashCode32(RunContext.tfiList[idx].From).ToString("X") + ".log");
