@@ -587,13 +587,10 @@ namespace PRILARIX.WelvaVik {
             notifyIcon1.Icon         = Icon;
             notifyIcon1.ContextMenu  = m_menu;
 
-            ToolStripButton ts_b     = new ToolStripButton("Hilfe", imageListTLW.Images["hh.ico"], this.TLW_Help_Click);
-            ddbInfo.DropDownItems.Add(ts_b);
-            ts_b = new ToolStripButton("Info", imageListTLW.Images["TLW.ico"], this.TLW_Info_Click);
-            ddbInfo.DropDownItems.Add(ts_b);
+            ddbInfo.DropDownItems.Add(new ToolStripButton("Hilfe", imageListTLW.Images["hh.ico"], this.TLW_Help_Click));
+            ddbInfo.DropDownItems.Add(new ToolStripButton("Info", imageListTLW.Images["TLW.ico"], this.TLW_Info_Click));
             ddbInfo.DropDownItems.Add(new ToolStripSeparator());
-            ts_b = new ToolStripButton("Lizenz", imageListTLW.Images["Lizenz.ico"], this.TLW_Liz_Click);
-            ddbInfo.DropDownItems.Add(ts_b);
+            ddbInfo.DropDownItems.Add(new ToolStripButton("Lizenz", imageListTLW.Images["Lizenz.ico"], this.TLW_Liz_Click));
 
             this.Text = "WelvaVik - " + RunContext.GetUserDisplayString(RunContext.UserName);
 
@@ -935,24 +932,22 @@ namespace PRILARIX.WelvaVik {
                         RunContext.ccAccess.ReleaseExclusiveAccessTLW(true);
                     }
                 }
-            
-            DataGridView dataGridView1 = dataGridViewTFI;
 
-            dataGridView1.Rows.Clear();
+            dataGridViewTFI.Rows.Clear();
             for (int i = 0; i < RunContext.tfiAnz; i++) {
-                dataGridView1.Rows.Add(1);
-                dataGridView1.Rows[i].Tag                         = i;
-                dataGridView1.Rows[i].Cells["TOPEN"].Value        = RunContext.tfiList[i].OpenOnly?imageListTLW.Images["NoSave.ico"]:imageListTLW.Images["save.ico"];
-                dataGridView1.Rows[i].Cells["TWHENSENT"].Value    = RunContext.tfiList[i].WhenSent;
-                dataGridView1.Rows[i].Cells["TFROM"].Value        = RunContext.GetUserDisplayString(RunContext.tfiList[i].From);
-                dataGridView1.Rows[i].Cells["TTO"].Value          = RunContext.GetUserDisplayString(RunContext.tfiList[i].To);
-                dataGridView1.Rows[i].Cells["TFILENAME"].Value    = RunContext.tfiList[i].FileName;
+                dataGridViewTFI.Rows.Add(1);
+                dataGridViewTFI.Rows[i].Tag                         = i;
+                dataGridViewTFI.Rows[i].Cells["TOPEN"].Value        = RunContext.tfiList[i].OpenOnly?imageListTLW.Images["NoSave.ico"]:imageListTLW.Images["save.ico"];
+                dataGridViewTFI.Rows[i].Cells["TWHENSENT"].Value    = RunContext.tfiList[i].WhenSent;
+                dataGridViewTFI.Rows[i].Cells["TFROM"].Value        = RunContext.GetUserDisplayString(RunContext.tfiList[i].From);
+                dataGridViewTFI.Rows[i].Cells["TTO"].Value          = RunContext.GetUserDisplayString(RunContext.tfiList[i].To);
+                dataGridViewTFI.Rows[i].Cells["TFILENAME"].Value    = RunContext.tfiList[i].FileName;
             }
-            dataGridView1.Sort(dataGridView1.Columns["TWHENSENT"], ListSortDirection.Descending);
+            dataGridViewTFI.Sort(dataGridViewTFI.Columns["TWHENSENT"], ListSortDirection.Descending);
 
-            dataGridView1.ClearSelection();
-            if (dataGridView1.Rows.Count > 0)
-                dataGridView1.Rows[0].Selected = true;
+            dataGridViewTFI.ClearSelection();
+            if (dataGridViewTFI.Rows.Count > 0)
+                dataGridViewTFI.Rows[0].Selected = true;
 
             if (RunContext.tfiAnz > 0)
                 RunContext.MainWindow.notifyIcon1.Text = "Transferlaufwerk: " + RunContext.tfiAnz + " Dateien abrufbereit";
@@ -979,22 +974,20 @@ namespace PRILARIX.WelvaVik {
             }
         }
         public void DisplayLog() {
-            DataGridView dataGridView2 = dataGridViewLog;
-
-            dataGridView2.Rows.Clear();
+            dataGridViewLog.Rows.Clear();
             if (RunContext.lfiList == null)
                 return;
 
             for (int i = 0; i < RunContext.lfiList.Length; i++) {
-                dataGridView2.Rows.Add(1);
-                dataGridView2.Rows[i].Cells["LFROM"].Value      = RunContext.GetUserDisplayString(RunContext.lfiList[i].From);
-                dataGridView2.Rows[i].Cells["LTO"].Value        = RunContext.GetUserDisplayString(RunContext.lfiList[i].To);
-                if (RunContext.lfiList[i].WhenSent    != DateTime.MinValue) dataGridView2.Rows[i].Cells["LCREATED"].Value = RunContext.lfiList[i].WhenSent;
-                if (RunContext.lfiList[i].WhenDeleted != DateTime.MinValue) dataGridView2.Rows[i].Cells["LDELETED"].Value = RunContext.lfiList[i].WhenDeleted;
-                if (RunContext.lfiList[i].WhenRead    != DateTime.MinValue) dataGridView2.Rows[i].Cells["LREAD"].Value    = RunContext.lfiList[i].WhenRead;
-                dataGridView2.Rows[i].Cells["LFILE"].Value      = RunContext.lfiList[i].FileName;
+                dataGridViewLog.Rows.Add(1);
+                dataGridViewLog.Rows[i].Cells["LFROM"].Value      = RunContext.GetUserDisplayString(RunContext.lfiList[i].From);
+                dataGridViewLog.Rows[i].Cells["LTO"].Value        = RunContext.GetUserDisplayString(RunContext.lfiList[i].To);
+                if (RunContext.lfiList[i].WhenSent    != DateTime.MinValue) dataGridViewLog.Rows[i].Cells["LCREATED"].Value = RunContext.lfiList[i].WhenSent;
+                if (RunContext.lfiList[i].WhenDeleted != DateTime.MinValue) dataGridViewLog.Rows[i].Cells["LDELETED"].Value = RunContext.lfiList[i].WhenDeleted;
+                if (RunContext.lfiList[i].WhenRead    != DateTime.MinValue) dataGridViewLog.Rows[i].Cells["LREAD"].Value    = RunContext.lfiList[i].WhenRead;
+                dataGridViewLog.Rows[i].Cells["LFILE"].Value      = RunContext.lfiList[i].FileName;
             }
-            dataGridView2.Sort(dataGridView2.Columns["LCREATED"], ListSortDirection.Descending);
+            dataGridViewLog.Sort(dataGridViewLog.Columns["LCREATED"], ListSortDirection.Descending);
         }
         private void timer1_Tick(object sender, System.EventArgs e) {
             timer1.Stop();
@@ -1015,11 +1008,10 @@ namespace PRILARIX.WelvaVik {
             timer1.Start();
         }
         private void tsbSave_Click(object sender, System.EventArgs e) {
-            DataGridView dataGridView1 = dataGridViewTFI;
             int idx;
 
-            if (dataGridView1.SelectedRows.Count == 1) {
-                idx = RunContext.String2Int(dataGridView1.SelectedRows[0].Tag.ToString());
+            if (dataGridViewTFI.SelectedRows.Count == 1) {
+                idx = RunContext.String2Int(dataGridViewTFI.SelectedRows[0].Tag.ToString());
 
                 if (RunContext.tfiList[idx].OpenOnly) {
                     DialogResult dResult = MessageBox.Show("Die Datei '" + RunContext.tfiList[idx].FileName + "' ist nur zum Öffnen, nicht aber zum Speichern eingestellt worden. Möchten Sie die Datei öffnen?", "Kein direktes Speichern",
@@ -1065,11 +1057,11 @@ namespace PRILARIX.WelvaVik {
                             }
                         }
             }
-            else if (dataGridView1.SelectedRows.Count > 1) 
+            else if (dataGridViewTFI.SelectedRows.Count > 1) 
             {
-                int[] tfiList = new int[dataGridView1.SelectedRows.Count];
-                for (int i=0; i < dataGridView1.SelectedRows.Count; i++) {
-                    tfiList[i] = RunContext.String2Int(dataGridView1.SelectedRows[i].Tag.ToString());
+                int[] tfiList = new int[dataGridViewTFI.SelectedRows.Count];
+                for (int i=0; i < dataGridViewTFI.SelectedRows.Count; i++) {
+                    tfiList[i] = RunContext.String2Int(dataGridViewTFI.SelectedRows[i].Tag.ToString());
 
                     if (RunContext.tfiList[tfiList[i]].OpenOnly) {
                         DialogResult dResult = MessageBox.Show("Die Datei '" + RunContext.tfiList[tfiList[i]].FileName + "' ist nur zum Öffnen, nicht aber zum Speichern eingestellt worden. Möchten Sie die Dateien öffnen?", "Kein direktes Speichern",
@@ -1135,11 +1127,9 @@ namespace PRILARIX.WelvaVik {
             }
         }
         private void tsbOpen_Click(object sender, System.EventArgs e) {
-            DataGridView dataGridView1 = dataGridViewTFI;
-
-            for (int j=0; j < dataGridView1.SelectedRows.Count; j++) 
+            for (int j=0; j < dataGridViewTFI.SelectedRows.Count; j++) 
             {
-                int idx = RunContext.String2Int(dataGridView1.SelectedRows[j].Tag.ToString());
+                int idx = RunContext.String2Int(dataGridViewTFI.SelectedRows[j].Tag.ToString());
 
                 string fileExt = Path.GetExtension(RunContext.tfiList[idx].FileName);
                 string fileOut = Path.Combine(Path.GetTempPath(), Path.GetFileNameWithoutExtension(Path.GetRandomFileName()) + fileExt);
@@ -1163,11 +1153,10 @@ namespace PRILARIX.WelvaVik {
         }
 
         private void tsbDel_Click(object sender, System.EventArgs e) {
-            DataGridView dataGridView1 = dataGridViewTFI;
             int idx;
 
-            if (dataGridView1.SelectedRows.Count == 1) {
-                idx = RunContext.String2Int(dataGridView1.SelectedRows[0].Tag.ToString());
+            if (dataGridViewTFI.SelectedRows.Count == 1) {
+                idx = RunContext.String2Int(dataGridViewTFI.SelectedRows[0].Tag.ToString());
 
                 DialogResult dResult = MessageBox.Show("Datei '" + RunContext.tfiList[idx].FileName + "' aus dem Transferlaufwerk löschen?", "Datei löschen", 
                                                        MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
@@ -1197,11 +1186,11 @@ namespace PRILARIX.WelvaVik {
                     }
                 }
             }
-            else if (dataGridView1.SelectedRows.Count > 1) 
+            else if (dataGridViewTFI.SelectedRows.Count > 1) 
             {
-                int[] tfiList = new int[dataGridView1.SelectedRows.Count];
-                for (int i=0; i < dataGridView1.SelectedRows.Count; i++)
-                    tfiList[i] = RunContext.String2Int(dataGridView1.SelectedRows[i].Tag.ToString());
+                int[] tfiList = new int[dataGridViewTFI.SelectedRows.Count];
+                for (int i=0; i < dataGridViewTFI.SelectedRows.Count; i++)
+                    tfiList[i] = RunContext.String2Int(dataGridViewTFI.SelectedRows[i].Tag.ToString());
 
                 DialogResult dResult = MessageBox.Show(tfiList.Length + " selektierte Dateien aus dem Transferlaufwerk löschen?", "Dateien löschen", 
                                                        MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
@@ -1308,7 +1297,7 @@ namespace PRILARIX.WelvaVik {
 
         private void pictureBoxSend_Click(object sender, EventArgs e) {
             if (RelativeSplitterPos == 0) {
-                RelativeSplitterPos = (float)splitContainer1.SplitterDistance / (float)splitContainer1.Height;
+                RelativeSplitterPos = (float)splitContainer1.SplitterDistance / splitContainer1.Height;
                 splitContainer1.SplitterDistance = splitContainer1.Height;
                 pictureBoxSend.Image = imageListTLW.Images["gb_expand.ico"];
             } else {
@@ -1321,27 +1310,24 @@ namespace PRILARIX.WelvaVik {
         float RelativeSplitterPos;
 
         private void dataGridViewTFI_SelectionChanged(object sender, EventArgs e) {
-            DataGridView dataGridView1 = dataGridViewTFI;
-
             tsbDel.Enabled = tsbOpen.Enabled = tsbSave.Enabled = false;
-            if (dataGridView1.SelectedRows.Count > 0) {
+            if (dataGridViewTFI.SelectedRows.Count > 0) {
                 tsbDel.Enabled = tsbOpen.Enabled = tsbSave.Enabled = true;
             
-                for (int i=0; i < dataGridView1.SelectedRows.Count; i++) 
-                    if (dataGridView1.SelectedRows[i].Tag != null) 
-                        if (RunContext.tfiList[RunContext.String2Int(dataGridView1.SelectedRows[i].Tag.ToString())].OpenOnly)
+                for (int i=0; i < dataGridViewTFI.SelectedRows.Count; i++) 
+                    if (dataGridViewTFI.SelectedRows[i].Tag != null) 
+                        if (RunContext.tfiList[RunContext.String2Int(dataGridViewTFI.SelectedRows[i].Tag.ToString())].OpenOnly)
                             tsbSave.Enabled = false;
             }
         }
 
         private void dataGridViewTFI_DoubleClick(object sender, EventArgs e) {
-            DataGridView dataGridView1 = dataGridViewTFI;
             int idx;
 
-            if (dataGridView1.SelectedRows.Count == 0)
+            if (dataGridViewTFI.SelectedRows.Count == 0)
                 return;
 
-            idx = RunContext.String2Int(dataGridView1.SelectedRows[0].Tag.ToString());
+            idx = RunContext.String2Int(dataGridViewTFI.SelectedRows[0].Tag.ToString());
 
             if (RunContext.tfiList[idx].OpenOnly) 
                 tsbOpen_Click(sender, e);
