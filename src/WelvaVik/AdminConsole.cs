@@ -1094,28 +1094,26 @@ namespace PRILARIX.WelvaVik
                     TransferFileInfo TFIFile = null;
                     foreach (ZipEntry e in Zip)
                     {
-                        ZipEntry ZipEntry = e;
-                        if (string.Compare(Path.GetFileName(FileNames[i]) + DEF.INFOEXT, ZipEntry.FileName, true) == 0)
+                        if (string.Compare(Path.GetFileName(FileNames[i]) + DEF.INFOEXT, e.FileName, true) == 0)
                         {   //File mit Meta-Infos
-                            string data = RunContext.ccAccess.GetDataSplit(ZipEntry.FileName);
+                            string data = RunContext.ccAccess.GetDataSplit(e.FileName);
                             string[] FileInfoSplit = data.Split(new string[] { Environment.NewLine }, StringSplitOptions.None);
                             TFIFile = RunContext.GetTransferFileInfo(FileInfoSplit);
-                            TFIFile.ZipUserDir = Path.GetDirectoryName(ZipEntry.FileName);
+                            TFIFile.ZipUserDir = Path.GetDirectoryName(e.FileName);
                             TFIFile.ErrCode = "Dateiinhalt fehlt";
                         }
                     }
 
                     foreach (ZipEntry zipEntry in Zip)
                     {
-                        ZipEntry ZipEntry = zipEntry;
-                        if (string.Compare(Path.GetFileName(FileNames[i]) + DEF.DATEXT, ZipEntry.FileName, true) == 0)
+                        if (string.Compare(Path.GetFileName(FileNames[i]) + DEF.DATEXT, zipEntry.FileName, true) == 0)
                         {
                             if (TFIFile == null)
                             {
                                 TFIFile = new TransferFileInfo();
                                 TFIFile.ErrCode = "Dateiinfos fehlen";
-                                TFIFile.FileCode = Path.GetFileNameWithoutExtension(ZipEntry.FileName);
-                                TFIFile.ZipUserDir = Path.GetDirectoryName(ZipEntry.FileName);
+                                TFIFile.FileCode = Path.GetFileNameWithoutExtension(zipEntry.FileName);
+                                TFIFile.ZipUserDir = Path.GetDirectoryName(zipEntry.FileName);
                             }
                             else
                             {
@@ -1134,13 +1132,12 @@ namespace PRILARIX.WelvaVik
 
                 foreach (ZipEntry zipEntry in Container)
                 {
-                    ZipEntry ZipEntry = zipEntry;
-                    if (Path.GetExtension(ZipEntry.FileName) == DEF.INFOEXT)
+                    if (Path.GetExtension(zipEntry.FileName) == DEF.INFOEXT)
                     {   //File mit Meta-Infos
-                        string data = RunContext.ccAccess.GetDataCommon(ZipEntry.FileName);
+                        string data = RunContext.ccAccess.GetDataCommon(zipEntry.FileName);
                         string[] FileInfoSplit = data.Split(new string[] { Environment.NewLine }, StringSplitOptions.None);
                         TransferFileInfo TFIFile = RunContext.GetTransferFileInfo(FileInfoSplit);
-                        TFIFile.ZipUserDir = Path.GetDirectoryName(ZipEntry.FileName);
+                        TFIFile.ZipUserDir = Path.GetDirectoryName(zipEntry.FileName);
                         TFIFile.ErrCode = "Dateiinhalt fehlt";
                         TlwFileList.Add(TFIFile);
                     }
@@ -1148,19 +1145,18 @@ namespace PRILARIX.WelvaVik
 
                 foreach (ZipEntry zipEntry in Container)
                 {
-                    ZipEntry ZipEntry = zipEntry;
-                    if (Path.GetExtension(ZipEntry.FileName) == DEF.DATEXT)
+                    if (Path.GetExtension(zipEntry.FileName) == DEF.DATEXT)
                     {   
                         int Index = -1;
                         for (int i = 0; i < TlwFileList.Count; i++)
-                            if (TlwFileList[i].FileCode == Path.GetFileNameWithoutExtension(ZipEntry.FileName))
+                            if (TlwFileList[i].FileCode == Path.GetFileNameWithoutExtension(zipEntry.FileName))
                                 Index = i;
                         if (Index == -1)
                         {
                             TransferFileInfo TFIFile = new TransferFileInfo();
                             TFIFile.ErrCode = "Dateiinfos fehlen";
-                            TFIFile.FileCode = Path.GetFileNameWithoutExtension(ZipEntry.FileName);
-                            TFIFile.ZipUserDir = Path.GetDirectoryName(ZipEntry.FileName);
+                            TFIFile.FileCode = Path.GetFileNameWithoutExtension(zipEntry.FileName);
+                            TFIFile.ZipUserDir = Path.GetDirectoryName(zipEntry.FileName);
                             TlwFileList.Add(TFIFile);
                         }
                         else
@@ -1233,8 +1229,7 @@ namespace PRILARIX.WelvaVik
             if (VLogList == null) return;
             for (int i = 0; i < VLogList.Length; i++)
             {
-                string logEntry = VLogList[i];
-                string[] split = logEntry.Split(new string[] { DEF.SEP }, StringSplitOptions.None);
+                string[] split = VLogList[i].Split(new string[] { DEF.SEP }, StringSplitOptions.None);
                 if (split.Length == 12)
                 {
                     int row = Grid.Rows.Add(1);
@@ -1322,7 +1317,7 @@ namespace PRILARIX.WelvaVik
                 for (int i = 0; i < Grid.SelectedRows.Count; i++)
                     IntSelectedRows[i] = RunContext.String2Int(Grid.SelectedRows[i].Tag.ToString());
 
-                DialogResult Result = MessageBox.Show(Convert.ToString(IntSelectedRows.Length) + " selektierte Dateien aus dem Transferlaufwerk löschen?", "Dateien löschen",
+                DialogResult Result = MessageBox.Show(IntSelectedRows.Length + " selektierte Dateien aus dem Transferlaufwerk löschen?", "Dateien löschen",
                     MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
                 if (Result == DialogResult.Yes)
                 {
@@ -1335,9 +1330,9 @@ namespace PRILARIX.WelvaVik
                             try
                             {
                                 Index = IntSelectedRows[i];
-                                string File = Path.Combine(RunContext.StoreDirCC, TlwFileList[Index].FileCode);
-                                if (System.IO.File.Exists(File))  //Kann fehlen, wenn Datei zuvor selbst gelöscht wurde
-                                    System.IO.File.Delete(File);
+                                string ContainerFile = Path.Combine(RunContext.StoreDirCC, TlwFileList[Index].FileCode);
+                                if (System.IO.File.Exists(ContainerFile))  //Kann fehlen, wenn Datei zuvor selbst gelöscht wurde
+                                    System.IO.File.Delete(ContainerFile);
                                 string DirFrom = Path.Combine(RunContext.StoreDir, RunContext.GetHashCode32(TlwFileList[Index].From).ToString("X"));
                                 string LogFile = Path.Combine(DirFrom, RunContext.GetHashCode32(TlwFileList[Index].From).ToString("X") + ".log");
                                 string DirTo = Path.Combine(RunContext.StoreDir, RunContext.GetHashCode32(TlwFileList[Index].To).ToString("X"));

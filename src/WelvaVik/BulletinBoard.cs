@@ -182,7 +182,7 @@ namespace PRILARIX.WelvaVik
         {
             // recursiv...
             if (tn == null) return;
-            string nn = tn.Name.ToString();
+            string nn = tn.Name;
             if (nn.StartsWith(DIRNODENAME))
             {
                 int DirNr = Context.RunContext.String2Int(nn.Substring(DIRNODENAME.Length));
@@ -198,7 +198,7 @@ namespace PRILARIX.WelvaVik
             TreeView tv = treeViewBB;
             if (tv.SelectedNode != null)
             {
-                string nn = tv.SelectedNode.Name.ToString();
+                string nn = tv.SelectedNode.Name;
                 if (nn.StartsWith(DIRNODENAME)) SelDirNr = Context.RunContext.String2Int(nn.Substring(DIRNODENAME.Length));
             }
 
@@ -319,8 +319,7 @@ namespace PRILARIX.WelvaVik
 
         private void treeViewBB_ItemDrag(object sender, ItemDragEventArgs e)
         {
-            TreeNode node = (TreeNode)e.Item;
-            DoDragDrop(node, DragDropEffects.Move);
+            DoDragDrop(e.Item, DragDropEffects.Move);
 
         }
 

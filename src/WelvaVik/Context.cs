@@ -130,7 +130,7 @@ namespace PRILARIX.WelvaVik
             MailInSound = "Test";
             MailInOpenWin = true;
             UserName = Environment.UserName.ToUpper();
-            try { ComputerName = Environment.MachineName.ToString(); }
+            try { ComputerName = Environment.MachineName; }
             catch { ComputerName = "NoName"; }
 
             ZipPwd = "<zip-password>";
@@ -176,7 +176,7 @@ namespace PRILARIX.WelvaVik
                     PValue = CL.Substring(idx + 1);
                     CL = CL.Substring(0, idx);
                 }
-                CL = CL.Trim(new char[] { (char)0x2f });
+                CL = CL.Trim(new char[] { '/' });
                 switch (CL.ToUpper())
                 {
                     case "USER":
@@ -1269,8 +1269,7 @@ namespace PRILARIX.WelvaVik
 
             int ulPtr = FindInUsrList(UsrID);
             string Name = ulPtr > 0 ? UsrList[ulPtr].DisplayName : "";
-            string s = UserDisplayForm.Replace("{ID}", UsrID).Replace("{Name}", Name);            
-            return s;
+            return UserDisplayForm.Replace("{ID}", UsrID).Replace("{Name}", Name);
         }
 
         public void ShowMainWindow()
