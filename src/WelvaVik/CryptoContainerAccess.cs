@@ -16,7 +16,7 @@ namespace PRILARIX.WelvaVik
 		/// This lock file marks the single user who may write. Its three lines are the time, the
 		/// user name and the computer name.
 		/// </summary>
-		private const string TlwLockFileName = DEF.CRYPTOCONTAINERFILETLW + DEF.LOCKEXT;
+		internal const string TlwLockFileName = DEF.CRYPTOCONTAINERFILETLW + DEF.LOCKEXT;
 		private const string ContainerCommon = DEF.CRYPTOCONTAINERFILETLW;
 		private const string ContainerBB = DEF.CRYPTOCONTAINERFILEBB;
 

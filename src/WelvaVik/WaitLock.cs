@@ -37,7 +37,7 @@ namespace PRILARIX.WelvaVik
 
         private void TryLock()
         {
-            string lockFile = Path.Combine(RunContext.StoreDir, DEF.CRYPTOCONTAINERFILETLW + DEF.LOCKEXT);
+            string lockFile = Path.Combine(RunContext.StoreDir, CryptoContainerAccess.TlwLockFileName);
             string[] lines = new string[0];
             try { lines = File.ReadAllLines(lockFile, Encoding.Default); }
             catch { }
